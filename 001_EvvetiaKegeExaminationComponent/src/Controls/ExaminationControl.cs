@@ -469,7 +469,7 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
                 Log?.Invoke(LoggerLevel.Info, $"Проверка до сохранения - {dataMD == md}: хеш вложения в метаданных = {md}, фактический хеш вложения = {dataMD}", null, false);
                 try
                 {
-                    FileManager.SaveFile(path, data, false, true, true);
+                    Files.Core.FileManager.SaveFile(path, data, false, true, true);
                 }
                 catch (Exception ex)
                 {
@@ -477,7 +477,7 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
                     // If writing to the first path fails, the same file goes to a per-variant
                     // folder under My Documents; a second failure falls to the outer catch.
                     path = GetMyDocDirectory(fn);
-                    FileManager.SaveFile(path, data, false, true, true);
+                    Files.Core.FileManager.SaveFile(path, data, false, true, true);
                 }
                 Log?.Invoke(LoggerLevel.Info, $"Файл сохранен {path}", null, false);
                 // Outside demo mode the written file is read back and its MD5 is compared with the
@@ -1024,6 +1024,7 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
             pdfViewer1.ZoomMode(PdfZoom.ZoomViewer.RealZoom);
             ShowPageNumber(panelButtonScrollControl1.PdfPageNumberSelected, panelButtonScrollControl1.CurrentQuestionNumber);
             scaleGroupControl1.SetZoomValue((float?)(pdfViewer1.ZoomValueDisplay()));
+            timer_Examination.Start();
             VariantInitialized = true;
             Log?.Invoke(LoggerLevel.Info, $"Инициализация компонента InitView. Текущий масштаб {pdfViewer1.ZoomValueDisplay() / 100:p}", null, false);
         }
