@@ -17,6 +17,8 @@ namespace Evvetia.PdfViewer
         protected PdfPageView()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+            // Its own colour, so the page caption stays legible on a host that writes white.
+            ForeColor = Color.DimGray;
         }
 
         /// <summary>1-based; a page outside the document shows nothing.</summary>

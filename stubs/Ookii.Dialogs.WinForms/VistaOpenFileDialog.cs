@@ -28,12 +28,6 @@ namespace Ookii.Dialogs.WinForms
             set => _dialog.DefaultExt = value;
         }
 
-        public string InitialDirectory
-        {
-            get => _dialog.InitialDirectory;
-            set => _dialog.InitialDirectory = value;
-        }
-
         public DialogResult ShowDialog()
         {
             return _dialog.ShowDialog();

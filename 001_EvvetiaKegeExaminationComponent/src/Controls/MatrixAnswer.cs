@@ -139,6 +139,8 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
                 Columns[column.Index].HeaderCell.Style = MYdataGridViewCellStyle;
                 Columns[column.Index].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 Columns[column.Index].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                // Mono does not give back the width kept from before AllCells, so it is set again.
+                column.Width = 75;
             }
 
             // Fits the control to its content: with 3 columns, a 100 pixel header column and 3 ×

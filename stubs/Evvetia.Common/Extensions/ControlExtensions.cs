@@ -21,11 +21,5 @@ namespace Evvetia.Common.Extensions
         {
             return control.InvokeRequired ? (T)control.Invoke(func) : func();
         }
-
-        /// <summary>Posts the action to the control's UI thread without waiting.</summary>
-        public static IAsyncResult BeginInvoke(this Control control, Action action)
-        {
-            return control.BeginInvoke((Delegate)action);
-        }
     }
 }
