@@ -24,6 +24,11 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
 
         private readonly ToolTip _toolTip = new ToolTip();
 
+        /// <summary>
+        /// The zoom value the viewer reported last.
+        /// </summary>
+        private float? _zoomValue;
+
         public ScaleGroupControl()
         {
             var up = CreateButton(Resources.ScaleUp, "Увеличить масштаб", (s, e) => ScaleUp());
@@ -33,14 +38,9 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
             Controls.AddRange(new Control[] { reset, down, up });
         }
 
-        /// <summary>
-        /// The zoom value the viewer reported last.
-        /// </summary>
-        public float? ZoomValue { get; private set; }
-
         public void SetZoomValue(float? value)
         {
-            ZoomValue = value;
+            _zoomValue = value;
         }
 
         public void ScaleUp()
