@@ -17,6 +17,25 @@ namespace Evvetia.Kege.Datasource.Data
         [Description("Рабочая станция может быть использована для проведения экзамена")]
         Yes,
         [Description("Паспорт и акт не сохранены")]
-        NotSave
+        NotSave,
+
+        // Names the client uses; a name for the same verdict as one above shares its value.
+        [Description("")]
+        Неуказан = None,
+        [Description("Рабочая станция может быть использована для проведения экзамена без фоновой мелодии")]
+        ЕстьЗамечания = MayBe,
+        [Description("Рабочая станция не должна использоваться для проведения экзамена")]
+        Отклонен = No,
+        [Description("Рабочая станция не должна использоваться для проведения экзамена")]
+        Returns = No,
+        [Description("Рабочая станция может быть использована для проведения экзамена")]
+        НеПодписан = Yes,
+        [Description("Рабочая станция может быть использована для проведения экзамена")]
+        Ok = Yes,
+        [Description("Рабочая станция может быть использована для проведения экзамена")]
+        SendPassport = Yes,
+        [Description("Паспорт и акт не сохранены")]
+        Error = NotSave,
+        Подписан = 5
     }
 }

@@ -16,7 +16,7 @@ namespace Evvetia.Kege.Datasource.Data
         /// <summary>
         /// Возвращает имя региона по коду
         /// </summary>
-        public static string GetRegionName(int regionCode)
+        public static string GetRegionName(this int regionCode)
         {
             // Every call queries DatasourceService, and an unknown region code gives an empty
             // string rather than null.
@@ -68,7 +68,7 @@ namespace Evvetia.Kege.Datasource.Data
         }
 
 
-        public static string GetSubjectName(int subjectCode)
+        public static string GetSubjectName(this int subjectCode)
         {
             var info = GetExamInfo<Subject>(x => x.SubjectCode == subjectCode);
             if (info == null)

@@ -134,22 +134,22 @@ namespace Evvetia.Kege.Datasource.Loggers
 
     public static class LoggerLournalExtensions
 	{
-		public static LoggerLournal Set(ActionEnum action)
+		public static LoggerLournal Set(this ActionEnum action)
 		{
 			return new LoggerLournal(action);
 		}
 
-		public static LoggerLournal Set(ActionEnum action, string content)
+		public static LoggerLournal Set(this ActionEnum action, string content)
 		{
 			return new LoggerLournal(action, content);
 		}
 
-		public static LoggerLournal Set(ActionEnum action, object content)
+		public static LoggerLournal Set(this ActionEnum action, object content)
 		{
 			return new LoggerLournal(action, content);
 		}
 
-        public static LoggerLournal Set(ActionEnum action, object content, object data)
+        public static LoggerLournal Set(this ActionEnum action, object content, object data)
         {
             // Data is set after construction and holds the object as passed, while Content holds
             // its string form.
