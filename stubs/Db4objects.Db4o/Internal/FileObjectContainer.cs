@@ -35,7 +35,8 @@ namespace Db4objects.Db4o.Internal
         {
             _file = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
             var bytes = new byte[_file.Length];
-            _file.Read(bytes, 0, bytes.Length);
+            for (var read = 0; read < bytes.Length;)
+                read += _file.Read(bytes, read, bytes.Length - read);
             _objects = bytes.Length == 0
                 ? new List<object>()
                 : JsonConvert.DeserializeObject<List<object>>(Encoding.UTF8.GetString(bytes), Settings);
