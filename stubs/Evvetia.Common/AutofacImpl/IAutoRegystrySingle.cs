@@ -1,0 +1,8 @@
+// Stand-in for the maker's Evvetia.Common.AutofacImpl library (not served by any registry): the
+// marker by which AutofacBuilder.Build registers a class as T, one instance for the program.
+namespace Evvetia.Common.AutofacImpl
+{
+    public interface IAutoRegystrySingle<T>
+    {
+    }
+}
