@@ -1,6 +1,8 @@
 // Stand-in for the maker's Evvetia.Creator library (not served by any registry): reads the
 // metadata of a package in the stand-in's format (told in PackageArchive.cs).
+using System;
 using System.IO;
+using System.Xml;
 using Evvetia.Common.AutofacImpl;
 
 namespace Evvetia.Creator.FullPackages
@@ -13,7 +15,7 @@ namespace Evvetia.Creator.FullPackages
             {
                 return PackageArchive.ReadMetadata<FullPackageMetadata>(ZipContent.Read(stream), validator.IgnoreHash);
             }
-            catch (InvalidDataException)
+            catch (Exception e) when (e is InvalidDataException || e is XmlException || e is FormatException || e is ArgumentNullException)
             {
                 return null;
             }
