@@ -12,5 +12,8 @@ namespace Evvetia.Crypto.Infrastructure.KeyExchangeItems.KeyExchangeEntities
         public int SubjectCode { get; set; }
 
         public int AuditoryCode { get; set; }
+
+        /// <summary>The KIM key, imported by ToCspKey.</summary>
+        public byte[] EncryptedKey { get; set; }
     }
 }
