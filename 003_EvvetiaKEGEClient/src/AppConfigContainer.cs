@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Common.Infrastructure;
-using Evvetia.Common.Utils;
 using Evvetia.Common.WMI;
 using Evvetia.Crypto.Infrastructure.KeyExchangeItems.KeyExchangeEntities;
 using Evvetia.Crypto.Infrastructure.KeyPassword;

@@ -1,4 +1,4 @@
-namespace Evvetia.KEGE.Client.Resources {
+namespace Evvetia.KEGE.Client.Properties {
     /// <summary>
     ///   Класс ресурса со строковыми данными, с учетом языка и региональных стандартов.
     /// </summary>

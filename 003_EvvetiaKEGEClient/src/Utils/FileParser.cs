@@ -6,6 +6,7 @@ using Evvetia.Entities.Entity;
 using Evvetia.KEGE.Client.Core;
 using Evvetia.KEGE.Client.Core.Entity;
 using Evvetia.KEGE.Client.Dto;
+using Package = Evvetia.KEGE.Client.Dto.Package;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.Serializer.Serializer;
 using Evvetia.Serializer.SimpleDecrypt;

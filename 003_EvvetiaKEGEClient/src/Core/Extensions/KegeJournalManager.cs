@@ -156,7 +156,7 @@ namespace Evvetia.KEGE.Client.Core.Extensions
 
                 var dataSerialize = await _serializer.SerializeAsync( newfileByKegeJournal );
 
-                FileManager.SaveFile( filePath, dataSerialize, true, false, true );
+                Files.Core.FileManager.SaveFile( filePath, dataSerialize, true, false, true );
 
                 filePath = null;
 

@@ -1,4 +1,3 @@
-using Evvetia.Common.Infrastructure.Extentions;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Loggers;
 using Evvetia.Kege.Datasource.Data;
@@ -13,7 +12,6 @@ using System.Linq;
 using System.IO;
 using Evvetia.Crypto.Infrastructure;
 using Evvetia.KEGE.Client.Services;
-using Evvetia.Common.Database;
 using Evvetia.Common.Services;
 
 namespace Evvetia.KEGE.Client.Core.Loggers

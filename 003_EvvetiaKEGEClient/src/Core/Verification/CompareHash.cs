@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 
 using Evvetia.KEGE.Client.Core.Protokol;
-using Evvetia.KEGE.Client.Core.Verification.Service;
 
 namespace Evvetia.KEGE.Client.Core.Verification
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using Evvetia.KEGE.Client.Core.Verification.Service;
 
 namespace Evvetia.KEGE.Client.Core.Verification
 {

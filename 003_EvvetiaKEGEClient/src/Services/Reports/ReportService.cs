@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Reflection;
 using Evvetia.Print.PdfHelper.Reports;
 using Evvetia.Extension;
-using iTextSharp.text.log;
 using System.Data;
 using Document = iTextSharp.text.Document;
 using System.Collections.Generic;
