@@ -1,0 +1,26 @@
+// Stand-in for the maker's Evvetia.Common.Helper library (not served by any registry): the free space
+// on the system disc, as shown among the station's technical data.
+using System;
+using System.IO;
+
+namespace Evvetia.Common.Helper
+{
+    public static class SystemDiscManager
+    {
+        /// <summary>
+        /// Reads the disc the system runs from. The size is divided by the divider twice, so 1024 gives
+        /// megabytes.
+        /// </summary>
+        public static SystemDiscInfo Calculate(long divider)
+        {
+            var root = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+            var drive = new DriveInfo(string.IsNullOrEmpty(root) ? "/" : root);
+            return new SystemDiscInfo { FreeSpace = $"{drive.AvailableFreeSpace / divider / divider} МБ" };
+        }
+    }
+
+    public class SystemDiscInfo
+    {
+        public string FreeSpace { get; set; }
+    }
+}
