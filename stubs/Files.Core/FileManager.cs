@@ -1,6 +1,7 @@
 // Stand-in for the maker's Files.Core library (not served by any registry): FileManager.SaveFile,
 // the members the project calls. Written from its callers.
 using System.IO;
+using Evvetia.Extension;
 
 namespace Files.Core
 {
@@ -16,10 +17,17 @@ namespace Files.Core
             return true;
         }
 
-        /// <summary>Copies the file at source to path, creating its folder.</summary>
-        public static bool SaveFile(string path, string source)
+        /// <summary>Copies the file at source to path, creating its folder; gives the MD5 of what was written.</summary>
+        public static SavedFile SaveFile(string path, string source)
         {
-            return SaveFile(path, File.ReadAllBytes(source), true, false);
+            var data = File.ReadAllBytes(source);
+            SaveFile(path, data, true, false);
+            return new SavedFile { Md5Hash = data.GetMd5Hash() };
         }
+    }
+
+    public class SavedFile
+    {
+        public string Md5Hash { get; set; }
     }
 }
