@@ -1,0 +1,51 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Evvetia.KEGE.Client.Wizard.Dialogs
+{
+    /// <summary>
+    /// Окно сообщения об ошибке. With enable false the close button is disabled, so the window
+    /// stays until the program closes it.
+    /// </summary>
+    public class MessageWindow : Form, IMessageError
+    {
+        private readonly Label _lblMessage;
+
+        public MessageWindow(bool enable)
+        {
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterScreen;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ControlBox = enable;
+            ShowInTaskbar = false;
+            TopMost = true;
+            ClientSize = new Size(460, 170);
+            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+
+            _lblMessage = new Label
+            {
+                Location = new Point(20, 20),
+                Size = new Size(420, 95)
+            };
+            var btnOk = new Button
+            {
+                Text = "OK",
+                DialogResult = DialogResult.OK,
+                Enabled = enable,
+                Location = new Point(340, 125),
+                Size = new Size(100, 30)
+            };
+            Controls.Add(_lblMessage);
+            Controls.Add(btnOk);
+            AcceptButton = btnOk;
+        }
+
+        public void ShowMessage(string caption, string message)
+        {
+            Text = caption;
+            _lblMessage.Text = message;
+            ShowDialog(Form.ActiveForm);
+        }
+    }
+}

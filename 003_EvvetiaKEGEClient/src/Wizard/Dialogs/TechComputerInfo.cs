@@ -1,0 +1,70 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Evvetia.KEGE.Client.Wizard.Dialogs
+{
+    /// <summary>
+    /// Технические характеристики компьютера: one row per value.
+    /// </summary>
+    public class TechComputerInfo : Form, ITechComputerInfo
+    {
+        private readonly TableLayoutPanel _table;
+
+        public TechComputerInfo()
+        {
+            Text = "Технические характеристики";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterScreen;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            ClientSize = new Size(560, 300);
+            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            Padding = new Padding(12);
+
+            _table = new TableLayoutPanel
+            {
+                Dock = DockStyle.Fill,
+                ColumnCount = 2,
+                CellBorderStyle = TableLayoutPanelCellBorderStyle.Single
+            };
+            _table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 170F));
+            _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            var btnClose = new Button
+            {
+                Text = "Закрыть",
+                DialogResult = DialogResult.OK,
+                Dock = DockStyle.Bottom,
+                Height = 30
+            };
+            Controls.Add(_table);
+            Controls.Add(btnClose);
+            AcceptButton = btnClose;
+            CancelButton = btnClose;
+        }
+
+        /// <summary>
+        /// freeSpace is the free space of the system disc in megabytes.
+        /// </summary>
+        public void SetValue(string os, string processor, string memory, string display, object freeSpace)
+        {
+            _table.Controls.Clear();
+            AddRow("Операционная система", os);
+            AddRow("Процессор", processor);
+            AddRow("Оперативная память", memory);
+            AddRow("Монитор", display);
+            AddRow("Системный диск", $"Свободно: {freeSpace} MB");
+        }
+
+        public void Dialog()
+        {
+            ShowDialog(Form.ActiveForm);
+        }
+
+        private void AddRow(string name, string value)
+        {
+            _table.Controls.Add(new Label { Text = name, AutoSize = true, Margin = new Padding(3, 5, 3, 5) });
+            _table.Controls.Add(new Label { Text = value, AutoSize = true, Margin = new Padding(3, 5, 3, 5) });
+        }
+    }
+}
