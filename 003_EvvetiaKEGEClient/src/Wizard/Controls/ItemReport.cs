@@ -1,3 +1,5 @@
+using Evvetia.KEGE.Client.Dto;
+
 namespace Evvetia.KEGE.Client.Wizard.Controls
 {
     /// <summary>

@@ -8,7 +8,6 @@ using Evvetia.Crypto.Interfaces;
 using Evvetia.Crypto.UI;
 using Evvetia.Crypto.UI.Entities;
 using Evvetia.Kege.Datasource.Data;
-using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.ValidationMessage;
 
@@ -116,7 +115,7 @@ namespace Evvetia.KEGE.Client.Wizard.Controls
         private void CheckToken()
         {
             TokenState = TokenState.NotChecked;
-            if (!IgnoreKey && Events.GetSymmetricKeyContainer() == null)
+            if (!IgnoreKey && Core.Loggers.Events.GetSymmetricKeyContainer() == null)
             {
                 Fail(NoKeyCode);
                 return;

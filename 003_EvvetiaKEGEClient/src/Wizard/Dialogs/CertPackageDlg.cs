@@ -4,7 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Kege.Datasource;
-using Evvetia.KEGE.Client.Core.Loggers;
 
 namespace Evvetia.KEGE.Client.Wizard.Dialogs
 {
@@ -23,7 +22,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
         public CertPackageDlg()
         {
             _service = AutofacBuilder.Get<ICertificatePackageService>();
-            _region = Events.GetAuditoriumInfo().AuditoriumInfo.RegionCode;
+            _region = Core.Loggers.Events.GetAuditoriumInfo().AuditoriumInfo.RegionCode;
 
             Text = "Пакет сертификатов РЦОИ";
             FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Evvetia.Kege.Datasource.Data;
-using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.ProtocolEntities.Enums;
 
 namespace Evvetia.KEGE.Client.Wizard.Dialogs
@@ -25,7 +24,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
         public RegisterSoftwareDlg(RegisteredSoftware item)
         {
             _item = item;
-            _softwares = Events.GetSoftwares();
+            _softwares = Core.Loggers.Events.GetSoftwares();
 
             Text = "Регистрация стандартного ПО";
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -46,7 +45,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 Size = new Size(280, 22),
                 DropDownStyle = ComboBoxStyle.DropDownList
             };
-            _cbLanguage.Items.AddRange(Enum.GetValues(typeof(ProgrammingLanguage)).Cast<object>().ToArray());
+            _cbLanguage.Items.AddRange(System.Enum.GetValues(typeof(ProgrammingLanguage)).Cast<object>().ToArray());
             _cbLanguage.SelectedItem = item.ProgrammingLanguage;
 
             var btnOk = new Button { Text = "Сохранить", Location = new Point(250, 150), Size = new Size(100, 30) };
@@ -85,7 +84,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 return;
             }
 
-            var ai = Events.GetAuditoriumInfo();
+            var ai = Core.Loggers.Events.GetAuditoriumInfo();
             _item.ExamInfoId = ai.Key;
             _item.Name = name;
             _item.Version = _tbVersion.Text.Trim();
@@ -97,11 +96,11 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             {
                 _item.ProgrammingLanguage = (ProgrammingLanguage)_cbLanguage.SelectedItem;
             }
-            Events.RegisterSoftware(_item);
+            Core.Loggers.Events.RegisterSoftware(_item);
 
             ai.SoftwareRegisterd = false;
             ai.IsPassport = false;
-            Events.SaveAuditoriumInfo(ai, true);
+            Core.Loggers.Events.SaveAuditoriumInfo(ai, true);
             DialogResult = DialogResult.OK;
         }
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Evvetia.KEGE.Client.Dto;
 using Evvetia.KEGE.Client.Wizard.Base;
-using Evvetia.KEGE.Client.Wizard.Controls;
 
 namespace Evvetia.KEGE.Client.Wizard.MVP.Interfaces
 {

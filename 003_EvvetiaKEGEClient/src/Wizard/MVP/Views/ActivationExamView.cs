@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.KEGE.Client.Wizard.View;
@@ -40,7 +39,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
 
         private void btnStart_Click(object sender, EventArgs e)
         {
-            var activationCode = Events.GetAuditoriumInfo().ActivationCode;
+            var activationCode = Core.Loggers.Events.GetAuditoriumInfo().ActivationCode;
             if (!string.Equals(tbCode.Text.Trim(), activationCode))
             {
                 MessageBox.Show(this, "Введен неверный код активации экзамена.", "Активация экзамена",

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Evvetia.Kege.Datasource.Data;
-using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.KEGE.Client.Wizard.View;
 
@@ -38,7 +37,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
             InitializeComponent();
             VisibleChanged += (s, e) =>
             {
-                if (Visible && Events.GetAuditoriumInfo() != null)
+                if (Visible && Core.Loggers.Events.GetAuditoriumInfo() != null)
                 {
                     LoadRegisteredSoftware(true);
                 }
@@ -47,11 +46,11 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
 
         public void LoadRegisteredSoftware(bool copyFromLastExam)
         {
-            var examKey = Events.GetAuditoriumInfo().Key;
-            _software = Events.GetRegisteredSoftware(examKey);
+            var examKey = Core.Loggers.Events.GetAuditoriumInfo().Key;
+            _software = Core.Loggers.Events.GetRegisteredSoftware(examKey);
             if (copyFromLastExam && !_software.Any())
             {
-                _software = Events.CopySoftwareFromLastExam(examKey);
+                _software = Core.Loggers.Events.CopySoftwareFromLastExam(examKey);
             }
             gridSoftware.Rows.Clear();
             foreach (var software in _software)
@@ -82,7 +81,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            RegisterSoftware(new RegisteredSoftware { ExamInfoId = Events.GetAuditoriumInfo().Key });
+            RegisterSoftware(new RegisteredSoftware { ExamInfoId = Core.Loggers.Events.GetAuditoriumInfo().Key });
         }
 
         private void btnEdit_Click(object sender, EventArgs e)
@@ -109,11 +108,11 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
             {
                 return;
             }
-            Events.UnregisterSoftware(software);
-            var ai = Events.GetAuditoriumInfo();
+            Core.Loggers.Events.UnregisterSoftware(software);
+            var ai = Core.Loggers.Events.GetAuditoriumInfo();
             ai.SoftwareRegisterd = false;
             ai.IsPassport = false;
-            Events.SaveAuditoriumInfo(ai, true);
+            Core.Loggers.Events.SaveAuditoriumInfo(ai, true);
             LoadRegisteredSoftware(false);
         }
 
@@ -125,7 +124,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
                     "Регистрация стандартного ПО", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            Events.RegAppsComplete(true);
+            Core.Loggers.Events.RegAppsComplete(true);
             OnCompleted();
         }
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Evvetia.KEGE.Client.Wizard.Controls
+namespace Evvetia.KEGE.Client.Dto
 {
     /// <summary>
     /// Сведения о станции, с которой сохранен проверенный ответ; показываются в таблице свойств.
