@@ -129,7 +129,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
             btnPrev.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
             btnPrev.Location = new Point(20, 10);
             btnPrev.Name = "btnPrev";
-            btnPrev.Size = new Size(260, 40);
+            btnPrev.Size = new Size(340, 40);
             btnPrev.Text = "Вернуться к выполнению заданий";
             btnPrev.UseVisualStyleBackColor = true;
             btnPrev.Click += btnPrev_Click;
