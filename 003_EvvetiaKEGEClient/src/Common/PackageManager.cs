@@ -24,7 +24,7 @@ namespace Evvetia.KEGE.Client.Common
         /// <summary>
         /// Папка, куда загружаются пакеты с КИМ
         /// </summary>
-        public static string PackageFolder => Path.Combine(Environment.ExpandEnvironmentVariables("%appdata%\\EGE_KEGE\\EVVETIAPackages\\"));
+        public static string PackageFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "EGE_KEGE", "EVVETIAPackages");
 
         /// <summary>
         /// Deletes the package folder and, if removePackInfo is set, clears exam.Package and saves

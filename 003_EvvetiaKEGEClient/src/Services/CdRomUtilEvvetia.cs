@@ -205,13 +205,4 @@ namespace Evvetia.KEGE.Client.Services
         public EvvetiaArchiveState State { get; set; }
         public Dictionary<string, List<byte[]>> Collection { get; set; }
     }
-
-    public enum EvvetiaArchiveState
-    {
-        Ok,
-        NoFiles,
-        NoFileEvvetia,
-        BadPassword,
-        Error
-    }
 }

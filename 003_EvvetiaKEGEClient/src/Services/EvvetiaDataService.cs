@@ -13,14 +13,11 @@ using Evvetia.Crypto.Infrastructure.Extensions;
 using Evvetia.Crypto.Interfaces;
 using Evvetia.Crypto.Interfaces.Entities;
 using Evvetia.Entities.Entity;
-using Evvetia.Entities.Entity.CryptoError;
-using Evvetia.Entities.Meta;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.Serializer.Serializer;
 using Evvetia.ValidationMessage;
 using Evvetia.ValidationMessage.Enums;
-using MessageWarningBuilder = Evvetia.ValidationMessage.Services.MessageWarningBuilder;
 using Files.Core;
 using Evvetia.Common;
 

@@ -531,8 +531,4 @@ namespace Evvetia.KEGE.Client.Core.Loggers
 
         public IEnumerable<KeyValuePair<Tuple<Answer, string, string, string>, bool>> Result { get; set; }
     }
-
-    public class ProgressChangedEventArgs : EventArgs
-    {
-    }
 }

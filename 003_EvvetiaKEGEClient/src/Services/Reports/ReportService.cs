@@ -35,7 +35,7 @@ namespace Evvetia.KEGE.Client.Services.Reports
             _headerFont = new Font(Arial, 14, Font.BOLD);
             _boldFont = new Font(Arial, 10, Font.BOLD);
             _regularFont = new Font(Arial, 10);
-            _singFont = new Font(Arial, 6, Font.NORMAL, BaseColor.GRAY);
+            _singFont = new Font(Arial, 6, Font.NORMAL, BaseColor.Gray);
             _cellHeaderFont = new Font(Arial, 9, Font.BOLD);
         }
 
@@ -86,10 +86,10 @@ namespace Evvetia.KEGE.Client.Services.Reports
             PdfPTable header = new PdfPTable(1) { SpacingBefore = 20, WidthPercentage = 100 };
             header.DefaultCell.Border = 0;
             string regionName = package.RegionCode.GetRegionName();
-            header.AddCell(new PdfPHeaderCell { Phrase = new Phrase("Сопроводительный бланк", _headerFont), HorizontalAlignment = Element.ALIGN_CENTER, Border = 0 });
-            header.AddCell(new PdfPHeaderCell { Phrase = new Phrase("к флеш-накопителю с ответами участников экзамена", _headerFont), HorizontalAlignment = Element.ALIGN_CENTER, Border = 0 });
-            header.AddCell(new PdfPHeaderCell { Phrase = new Phrase("по предмету " + package.SubjectName, _headerFont), HorizontalAlignment = Element.ALIGN_CENTER, Border = 0 });
-            PdfPCell emptyCell = new PdfPCell(new Phrase(Chunk.NEWLINE)) { Border = 0 };
+            header.AddCell(new PdfPCell { Phrase = new Phrase("Сопроводительный бланк", _headerFont), HorizontalAlignment = Element.ALIGN_CENTER, Border = 0 });
+            header.AddCell(new PdfPCell { Phrase = new Phrase("к флеш-накопителю с ответами участников экзамена", _headerFont), HorizontalAlignment = Element.ALIGN_CENTER, Border = 0 });
+            header.AddCell(new PdfPCell { Phrase = new Phrase("по предмету " + package.SubjectName, _headerFont), HorizontalAlignment = Element.ALIGN_CENTER, Border = 0 });
+            PdfPCell emptyCell = new PdfPCell(new Phrase(Chunk.Newline)) { Border = 0 };
             header.AddCell(emptyCell);
             header.AddCell(new PdfPCell(new Phrase($"Регион: {package.RegionCode:00} - {regionName}", _regularFont)) { Border = 0 });
             header.AddCell(new PdfPCell(new Phrase($"ППЭ: {package.StationCode:0000}", _regularFont)) { Border = 0 });
@@ -208,9 +208,9 @@ namespace Evvetia.KEGE.Client.Services.Reports
             table.AddCell(new Phrase("/", _regularFont));
             table.AddCell(emptyCell);
             table.AddCell(emptyCell);
-            table.AddCell(new PdfPCell(signPh) { VerticalAlignment = Element.ALIGN_MIDDLE, HorizontalAlignment = Element.ALIGN_CENTER, Border = 1, BorderColor = BaseColor.BLACK });
+            table.AddCell(new PdfPCell(signPh) { VerticalAlignment = Element.ALIGN_MIDDLE, HorizontalAlignment = Element.ALIGN_CENTER, Border = 1, BorderColor = BaseColor.Black });
             table.AddCell(emptyCell);
-            table.AddCell(new PdfPCell(namePh) { VerticalAlignment = Element.ALIGN_MIDDLE, HorizontalAlignment = Element.ALIGN_CENTER, Border = 1, BorderColor = BaseColor.BLACK });
+            table.AddCell(new PdfPCell(namePh) { VerticalAlignment = Element.ALIGN_MIDDLE, HorizontalAlignment = Element.ALIGN_CENTER, Border = 1, BorderColor = BaseColor.Black });
         }
 
         private void AddAnswersPage(Document doc, IEnumerable<DataPackage> package)

@@ -34,7 +34,7 @@ namespace Evvetia.KEGE.Client.Wizard.Configuration
         public ICryptoConfiguration Crypto { get; private set; }
         public ApplicationStep AppStep { get; private set; }
 
-        public Evvetia.Kege.Datasource.Models.EvvetiaSourceType EvvetiaSourceType { get; private set; }
+        public EvvetiaSourceType EvvetiaSourceType { get; private set; }
 
         public string EvvetiaArchiveFileNameMask { get; private set; }
 

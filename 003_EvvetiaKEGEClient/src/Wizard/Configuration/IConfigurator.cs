@@ -1,6 +1,7 @@
 using System;
 using Evvetia.KEGE.Client.Common;
 using Evvetia.Kege.Datasource.Data;
+using Evvetia.KEGE.Client.Wizard.Configuration.Steps;
 
 namespace Evvetia.KEGE.Client.Wizard.Configuration
 {
