@@ -1,5 +1,5 @@
 // Stand-in for the maker's Evvetia.Common.StationLogic library (not served by any registry): the
-// program-wide notice that the set of loaded packages has changed.
+// program-wide notices that the set of loaded packages or the access key has changed.
 using System;
 
 namespace Evvetia.Common.StationLogic
@@ -7,6 +7,8 @@ namespace Evvetia.Common.StationLogic
     public interface IApplicationMessage
     {
         event Action ChangePackage;
+
+        event Action ChangeKey;
 
         void OnChangePackage();
     }

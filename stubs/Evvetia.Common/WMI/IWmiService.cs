@@ -1,5 +1,5 @@
 // Stand-in for the maker's Evvetia.Common.WMI library (not served by any registry): the station's
-// hardware survey, as the project calls it.
+// hardware survey and drive ejection, as the project calls them.
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Evvetia.Common.Infrastructure.Entities;
@@ -12,5 +12,8 @@ namespace Evvetia.Common.WMI
 
         /// <summary>The roots of the optical drives; each is read as a folder.</summary>
         IEnumerable<string> FindRealCdDrivesLetters();
+
+        /// <summary>Detaches the drive; true when done.</summary>
+        bool EjectDevice(string drive);
     }
 }

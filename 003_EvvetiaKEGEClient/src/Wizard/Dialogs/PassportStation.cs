@@ -16,7 +16,6 @@ using Evvetia.Common.Dialog;
 using Evvetia.Common.Helper;
 using Evvetia.Common.Infrastructure;
 using Evvetia.Common.Services;
-using Evvetia.Common.Utils;
 using Evvetia.Common.WMI;
 using Evvetia.Extension;
 using Evvetia.KEGE.Client.Core.Extensions;
@@ -229,8 +228,8 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             var passportData = new PassportData
             {
                 Number = tb_Number.Text.Trim(),
-                Region = Events.GetAuditoriumInfo().AuditoriumInfo.RegionCode,
-                StationCode = Events.GetAuditoriumInfo().AuditoriumInfo.StationCode,
+                Region = Core.Loggers.Events.GetAuditoriumInfo().AuditoriumInfo.RegionCode,
+                StationCode = Core.Loggers.Events.GetAuditoriumInfo().AuditoriumInfo.StationCode,
                 QualityDisplay = GetCheckboxTag(pn_QualityDisplay),
                 Result = GetCheckboxTag(pn_Result),
                 InvenraryNumber = tb_Invenrary.Text == InvenraryText ? string.Empty : tb_Invenrary.Text.Trim(),
@@ -290,7 +289,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 // Captured once so every page footer shows the same time.
                 var dateCreate = DateTime.Now;
 
-                var examInfo = Events.GetAuditoriumInfo();
+                var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
                 pdf = new PdfTextWriter(FontName.TIMES_ROMAN, fileName);
                 
                 // Registered before any content so the footer appears on every page, the appendix
@@ -370,14 +369,14 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                                      "проведения единого государственного экзамена по Информатике";
                 pdf.AddText(pdfTextSpecial, 11, FontType.BOLD);
                 pdf.AddText(GetCheckboxValue(pn_Result), 11, 20, FontType.BOLD);
-                if (Events.IsInternet() && examInfo.FullPackage != null)
+                if (Core.Loggers.Events.IsInternet() && examInfo.FullPackage != null)
                 {
                     pdf.AddText("Интернет-пакет успешно загружен:", 11);
                     pdf.AddText(examInfo.FullPackage.FullPackageFileName, 11, 20, FontType.ITALIC);
                     pdf.AddText(examInfo.FullPackage.Date.ToString("dd.MM.yyyy HH:mm:ss"), 11, 20, FontType.ITALIC);
                 }
 
-                if (!Events.IsInternet())
+                if (!Core.Loggers.Events.IsInternet())
                 {
                     if (examInfo.Package != null || examInfo.GetReservePackage() != null)
                     {
@@ -487,7 +486,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 pdfPTable.AddCell(new Phrase("Наименование ПО", pdf.GetFont(10, FontType.BOLD)));
                 pdfPTable.AddCell(new Phrase("Версия ПО", pdf.GetFont(10, FontType.BOLD)));
                 pdfPTable.AddCell(new Phrase("Языки программирования", pdf.GetFont(10, FontType.BOLD)));
-                foreach (var software in Events.GetRegisteredSoftware(examInfo.Key))
+                foreach (var software in Core.Loggers.Events.GetRegisteredSoftware(examInfo.Key))
                 {
                     pdfPTable.AddCell(new Phrase(software.SoftwareType.GetDescription() ?? "", pdf.GetFont(10)));
                     pdfPTable.AddCell(new Phrase(software.Name ?? "", pdf.GetFont(10)));
@@ -509,7 +508,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         private async Task CreateAct(string folder, PassportData data)
         {
-            var exam = Events.GetAuditoriumInfo();
+            var exam = Core.Loggers.Events.GetAuditoriumInfo();
             var ai = exam.AuditoriumInfo;
             var uniqueValue = WmiUtility.GetNewUniqueHash(out var uniqueHashSource);
             // Defaults come from the internet package, and the hash is taken from it in every
@@ -519,7 +518,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             var fullPackageFileName = exam.FullPackage?.FullPackageFileName;
             var fullPackageLoadDate = exam.FullPackage?.Date;
             var fullPackageFileHash = exam.FullPackage?.FileMd5Hash;
-            if (Events.IsInternet())
+            if (Core.Loggers.Events.IsInternet())
             {
                 fullPackageFileName = exam.FullPackage?.FullPackageFileName;
                 fullPackageLoadDate = exam.FullPackage?.Date;
@@ -542,15 +541,15 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             // The act lists software only when it was registered for this exam, while the PDF
             // appendix queries the list unconditionally.
             List<Evvetia.Kege.Datasource.Data.RegisteredSoftware> regSoft = exam.SoftwareRegisterd
-                ? Events.GetRegisteredSoftware(exam.Key)
+                ? Core.Loggers.Events.GetRegisteredSoftware(exam.Key)
                 : new List<Evvetia.Kege.Datasource.Data.RegisteredSoftware>();
             var report = new ActKegeReport
             {
                 CertificateInfo = new CertificateInfo
                 {
-                    RegNumber = Events.CspContainerSelected.RegNumber,
-                    SerialNumber = Events.CspContainerSelected.SerialNumber,
-                    Thumbprint = Events.CspContainerSelected.Thumbprint
+                    RegNumber = Core.Loggers.Events.CspContainerSelected.RegNumber,
+                    SerialNumber = Core.Loggers.Events.CspContainerSelected.SerialNumber,
+                    Thumbprint = Core.Loggers.Events.CspContainerSelected.Thumbprint
                 },
                 CertificatePackageHash = certPackage?.Md5,
                 CertificatePackageCreateTime = certPackage?.PackageDateTime,
@@ -558,9 +557,9 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 AuditoryCode = ai.AuditoriumCode,
                 RegionCode = ai.RegionCode,
                 WaveCode = exam.WaveCode,
-                ExamDate = Events.GetAuditoriumInfo().ExamDateDate,
-                SubjectCode = Events.GetAuditoriumInfo().SubjectCode.SubjectCode,
-                SubjectName = Events.GetAuditoriumInfo().SubjectCode.SubjectName,
+                ExamDate = Core.Loggers.Events.GetAuditoriumInfo().ExamDateDate,
+                SubjectCode = Core.Loggers.Events.GetAuditoriumInfo().SubjectCode.SubjectCode,
+                SubjectName = Core.Loggers.Events.GetAuditoriumInfo().SubjectCode.SubjectName,
                 StationCode = ai.StationCode,
                 Place = $"{ai.PositionNumber:000}",
                 SoftVersion = VersionHelper.ApplicationVersionFull(Assembly.GetExecutingAssembly()),
@@ -588,7 +587,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             try
             {
                 var fileBytes = ServiceLocator.Current.GetInstance<IBSerializer>().Serialize(report);
-                FileManager.SaveFile(Path.Combine(folder, report.GetReportName()), fileBytes, true, false);
+                Files.Core.FileManager.SaveFile(Path.Combine(folder, report.GetReportName()), fileBytes, true, false);
             }
             catch (Exception ex)
             {
@@ -598,7 +597,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         private string CreateFileName()
         {
-            var exam = Events.GetAuditoriumInfo();
+            var exam = Core.Loggers.Events.GetAuditoriumInfo();
             var ai = exam.AuditoriumInfo;
             // Without auditorium data the name is empty, and so is the default passport number.
             if (ai == null)
@@ -656,7 +655,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         private string RegionName()
         {
-            var exam = Events.GetAuditoriumInfo();
+            var exam = Core.Loggers.Events.GetAuditoriumInfo();
             return $"{exam.AuditoriumInfo.RegionCode:00} - {exam.AuditoriumInfo.GetRegionName()}";
         }
 
@@ -707,7 +706,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
         {
             // Creates <drive>\PPE_Export_EGE\<name from GetNameFolder> if needed; calling it
             // twice, as SaveReport does, is harmless.
-            string path = Path.Combine(folder, @"PPE_Export_EGE", Events.GetNameFolder());
+            string path = Path.Combine(folder, @"PPE_Export_EGE", Core.Loggers.Events.GetNameFolder());
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
             return path;

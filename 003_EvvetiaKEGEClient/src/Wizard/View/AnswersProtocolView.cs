@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Evvetia.Common.MVP.Wizard;
-using Evvetia.KEGE.Client.Misc.CommonUI.Base;
 using Evvetia.KEGE.Client.Properties;
+using Evvetia.KEGE.Client.Wizard.Helper;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.PdfViewer;
 

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.Base;
-using Evvetia.KEGE.Client.Wizard.MVP.Base;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
-using Evvetia.KEGE.Client.Wizard.Presenter;
 using Evvetia.Common.StationLogic;
 using Evvetia.Common.Extensions;
 

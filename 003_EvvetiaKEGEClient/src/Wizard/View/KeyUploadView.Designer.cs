@@ -211,7 +211,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
         private System.Windows.Forms.FlowLayoutPanel _flpMain;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel pnlAuditorium;
-        private Common.Controls.NumericTextBox tb_AuditoriumCode;
+        private Evvetia.Common.Controls.NumericTextBox tb_AuditoriumCode;
         private System.Windows.Forms.Label lblAuditoriumText;
     }
 }

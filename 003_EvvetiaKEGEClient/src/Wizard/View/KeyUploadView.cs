@@ -16,7 +16,6 @@ namespace Evvetia.KEGE.Client.Wizard.View
     using global::Evvetia.KEGE.Client.Core.Common;
     using global::Evvetia.Kege.Datasource.Data;
     using global::Evvetia.Integrations.CheckRules;
-    using global::Evvetia.KEGE.Client.Common.Loggers;
     using global::Evvetia.KEGE.Client.Core.Loggers;
     using global::Evvetia.KEGE.Client.Services;
     using global::Evvetia.KEGE.Client.Wizard.Base;
@@ -26,7 +25,6 @@ namespace Evvetia.KEGE.Client.Wizard.View
     using global::Evvetia.Crypto.Infrastructure.KeyExchangeItems.KeyExchangeEntities;
     using global::Evvetia.Crypto.Interfaces;
     using global::Evvetia.ValidationMessage;
-    using global::Evvetia.KEGE.Client.Core.Loggers.Impl;
     using global::Evvetia.ValidationMessage.Enums;
     using global::Ookii.Dialogs.WinForms;
     using Serializer.Serializer;
@@ -123,11 +121,11 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// </summary>
         private bool IsFullPackageOk(bool isLoadKey = true)
         {
-            var examInfo = Events.GetAuditoriumInfo();
+            var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
             // isLoadKey false means the password path. The suffix is spliced into the user
             // message, so the file path gets no suffix.
             var strMessageForUser = isLoadKey ? "" : " по паролю";
-            if (Events.IsInternet())
+            if (Core.Loggers.Events.IsInternet())
             {
                 this.DoInvoke(
                             () =>
@@ -198,7 +196,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                         var keyExchangeMetadata = ServiceLocator.Current.GetInstance<IBSerializer>().Deserialize<KeyExchangeMetadata>(File.ReadAllBytes(fileName));
                         if (AppConfigContainer.SetKey(keyExchangeMetadata, fileName, true))
                         {
-                            var examInfo = Events.GetAuditoriumInfo();
+                            var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
                             // On success the station takes the auditorium code from the exam info.
                             // Listeners are notified only when the value actually changes.
                             if (examInfo != null &&
@@ -217,7 +215,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                     catch (Exception)
                     {
                         AppConfigContainer.SetError(EvvetiaValidatorMessage.GetByCode(101));
-                        Events.SaveSymmetricKeyContainer(null, fileName);
+                        Core.Loggers.Events.SaveSymmetricKeyContainer(null, fileName);
                     }
                 });
 
@@ -270,7 +268,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// </summary>
         private void FillStatusPanel(string message, CheckRuleResult stResult)
         {
-            _flpMain.Controls.Add(UIUtility.CreateRowItem(message, stResult));
+            _flpMain.Controls.Add(UIUtility.CreateRowItem(message, stResult, null));
         }
 
         /// <summary>
@@ -342,7 +340,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                     }
                     else if (AppConfigContainer.IsKeyToDecryptEvvetiaLoad() == KeyLoadStatus.Loaded)
                     {
-                        _flpMain.Controls.Add(UIUtility.CreateRowItem($"Ключ доступа к ЭМ загружен: {AppConfigContainer.GetKeyFileName()}.{UIUtility.GetMessageKeyMetadata(isEmFromKeyMetadata: false)}", Color.Black, ImageType.Good));
+                        _flpMain.Controls.Add(UIUtility.CreateRowItem($"Ключ доступа к ЭМ загружен: {AppConfigContainer.GetKeyFileName()}.{UIUtility.GetMessageKeyMetadata(addAuditorium: false)}", Color.Black, ImageType.Good));
                     }
                     else if (AppConfigContainer.IsKeyToDecryptEvvetiaLoad() == KeyLoadStatus.LoadedToPassword)
                     {
@@ -487,7 +485,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// <returns>№ аудитории</returns>
         public int GetAuditoriumCode()
         {
-            var examInfo = Events.GetAuditoriumInfo();
+            var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
             if (examInfo != null && examInfo.AuditoriumInfo != null)
             {
                 // A reserve station uses the typed value. Other stations use the assigned code.

@@ -65,7 +65,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
 
 		public void ClearForm(string subjectName)
 		{
-			Events.GetAuditoriumInfo();
+			Core.Loggers.Events.GetAuditoriumInfo();
 			this.lblTitle.Text = string.Format("Единый государственный экзамен\n{0}", subjectName);
 		}
 
@@ -241,9 +241,9 @@ namespace Evvetia.KEGE.Client.Wizard.View
 
 		private void lblFinishExam_Click(object sender, EventArgs e)
 		{
-			var info = Events.GetAuditoriumInfo();
+			var info = Core.Loggers.Events.GetAuditoriumInfo();
 			// The info is saved before the dialog is shown.
-			Events.SaveAuditoriumInfo(info, true);
+			Core.Loggers.Events.SaveAuditoriumInfo(info, true);
 			using (var dialog = new TerminationExamForm())
 			{
 				if (dialog.ShowDialog(this.ParentForm) == DialogResult.OK)
@@ -251,7 +251,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
 					// The stored step is changed to SaveResultsPresenter before CloseExam is
 					// raised.
 					info.CurrentWizardStep = typeof(SaveResultsPresenter).FullName;
-					Events.SaveAuditoriumInfo(info, true);
+					Core.Loggers.Events.SaveAuditoriumInfo(info, true);
 					this.CloseExam();
 				}
 			}

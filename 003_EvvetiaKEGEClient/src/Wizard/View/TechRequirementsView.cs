@@ -19,9 +19,7 @@ using Evvetia.KEGE.Client.Wizard.Base;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Controls;
 using Evvetia.KEGE.Client.Wizard.Dialogs;
-using Evvetia.KEGE.Client.Wizard.MVP.Base;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
-using Evvetia.KEGE.Client.Wizard.WorkerProcessors;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.Kege.Datasource.Loggers;
@@ -91,7 +89,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
             // that is not AppData. A missing record counts as AppData.
             VisibleChanged += (s, e) =>
                               {
-                                  var hash = Events.GetAuditoriumInfo();
+                                  var hash = Core.Loggers.Events.GetAuditoriumInfo();
                                   Enabled = true;
                                   if (hash == null || hash.EvvetiaSourceIsAppData)
                                   {
@@ -119,7 +117,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// </summary>
         private bool IsRegion()
         {
-            var examInfo = Events.GetAuditoriumInfo();
+            var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
             return examInfo != null && !_notRegionsCodes.Contains(examInfo.AuditoriumInfo.RegionCode);
         }
 
@@ -134,7 +132,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
             {
                 lbl_CdRomInfo.Text = "Загрузка КИМ";
                 btn_CheckCdRom.Text = "Загрузить";
-                var examInfo = Events.GetAuditoriumInfo();
+                var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
                 var loadedEvvetia = examInfo.LoadedEvvetia;
                 if (loadedEvvetia != null && EvvetiaIsExists(loadedEvvetia))
                 {
@@ -152,7 +150,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                 }
                 // The AppData mode flag is saved whether or not the listed files were found.
                 examInfo.EvvetiaSourceIsAppData = true;
-                Events.SaveAuditoriumInfo(examInfo, true);
+                Core.Loggers.Events.SaveAuditoriumInfo(examInfo, true);
             }
             else
             {
@@ -161,13 +159,13 @@ namespace Evvetia.KEGE.Client.Wizard.View
                 btn_CheckCdRom.Text = "Проверить";
                 // Success here only means a source path was saved earlier. The empty drive name
                 // tells SetCdRom to show that saved path and not overwrite it.
-                SetCdRom(Events.GetAuditoriumInfo().EvvetiaSourcePath != null, string.Empty);
-                var data = Events.GetAuditoriumInfo();
+                SetCdRom(Core.Loggers.Events.GetAuditoriumInfo().EvvetiaSourcePath != null, string.Empty);
+                var data = Core.Loggers.Events.GetAuditoriumInfo();
                 // Switching to CD-ROM mode drops any EVVETIA list left over from the AppData
                 // mode.
                 data.LoadedEvvetia = null;
                 data.EvvetiaSourceIsAppData = false;
-                Events.SaveAuditoriumInfo(data, true);
+                Core.Loggers.Events.SaveAuditoriumInfo(data, true);
             }
             
         }
@@ -221,17 +219,17 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// </summary>
         public override bool ValidateForm(bool showMessages)
         {
-            var examInfo = Events.GetAuditoriumInfo();
+            var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
             var validators = new StringBuilder();
-            if (Events.GetAuditoriumInfo() == null || !Events.GetAuditoriumInfo().SystemDateSuccess.GetValueOrDefault())
+            if (Core.Loggers.Events.GetAuditoriumInfo() == null || !Core.Loggers.Events.GetAuditoriumInfo().SystemDateSuccess.GetValueOrDefault())
             {
                 validators.Append("Не подтверждена корректность системного времени\n");
             }
-            if (Events.GetAuditoriumInfo() == null || (Events.GetAuditoriumInfo().FullPackage == null && Events.IsInternet()))
+            if (Core.Loggers.Events.GetAuditoriumInfo() == null || (Core.Loggers.Events.GetAuditoriumInfo().FullPackage == null && Core.Loggers.Events.IsInternet()))
             {
                 validators.Append("Необходимо загрузить интернет-пакет\n");
             }
-            if (img_FullPackage.ImageType == ImageType.Find && Events.IsInternet())
+            if (img_FullPackage.ImageType == ImageType.Find && Core.Loggers.Events.IsInternet())
             {
                 validators.Append("Необходимо дождаться завершения загрузки интернет-пакета\n");
             }
@@ -250,7 +248,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                      !IsRegion() 
                     ) && (
                     !AutofacBuilder.Get<IConfigurator>().CdRom.IsCdRomSelected &&
-                    Events.IsCd())
+                    Core.Loggers.Events.IsCd())
                     )
                 {
                     validators.Append("Не указан источник КИМ\n");
@@ -277,11 +275,11 @@ namespace Evvetia.KEGE.Client.Wizard.View
                 validators.Append("Необходимо загрузить пакет сертификатов РЦОИ\n");
             }
             // Offline stations need either the main package or the reserve one.
-            if (!Events.IsInternet() && examInfo.Package == null && examInfo.GetReservePackage() == null)
+            if (!Core.Loggers.Events.IsInternet() && examInfo.Package == null && examInfo.GetReservePackage() == null)
             {
                 validators.Append("Необходимо загрузить КИМ, доставленные на электронном носителе\n");
             }
-            if (Events.CspContainerSelected == null)
+            if (Core.Loggers.Events.CspContainerSelected == null)
             {
                 validators.Append("Не пройдена проверка токена члена ГЭК\n");
             }
@@ -293,7 +291,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
             {
                 validators.Append("Паспорт не сформирован");
             }          
-            if (validators.Length > 0 && !Events.IsFCTExam())
+            if (validators.Length > 0 && !Core.Loggers.Events.IsFCTExam())
             {
                 // The header is inserted after collection so it appears once, above all items.
                 validators.Insert(0, "Не все обязательные действия были выполнены:\n\n");
@@ -322,13 +320,13 @@ namespace Evvetia.KEGE.Client.Wizard.View
             {
                 lbCdRomMessageError.ForeColor = Color.FromName("242; 242; 242");
                 CdRomToState(ImageType.Good,
-                    $"Проверка привода CD-ROM {(cdRom.Length == 0 ? Events.GetAuditoriumInfo().EvvetiaSourcePath : cdRom)} успешно завершена.");
+                    $"Проверка привода CD-ROM {(cdRom.Length == 0 ? Core.Loggers.Events.GetAuditoriumInfo().EvvetiaSourcePath : cdRom)} успешно завершена.");
                 comboBoxCdRom.Visible = false;
                 if (!string.IsNullOrEmpty(cdRom))
                 {
-                    var exam = Events.GetAuditoriumInfo();
+                    var exam = Core.Loggers.Events.GetAuditoriumInfo();
                     exam.EvvetiaSourcePath = cdRom;
-                    Events.SaveAuditoriumInfo(exam, true);
+                    Core.Loggers.Events.SaveAuditoriumInfo(exam, true);
                 }
 
             }
@@ -598,7 +596,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                           {
                               btn_CheckCrypto.Enabled = true;
                               lbl_CheckTokenNeeded.Visible = true;
-                              var info = Events.GetAuditoriumInfo();
+                              var info = Core.Loggers.Events.GetAuditoriumInfo();
                               if (info.IsConfirmedCspContainer == null)
                               {
                                   SwitchCryptoToState(ImageType.Warning, string.Empty);
@@ -636,7 +634,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// </summary>
         private void SwitchCdRomToState(ImageType state, string message)
         {
-            if (Events.IsUsb())
+            if (Core.Loggers.Events.IsUsb())
             {
                 state = ImageType.Good;
             }
@@ -842,7 +840,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                 .SaveJournal(ActionEnum.EvvetiaLoad.Set()));
             if (!VersionConfiguration.IsUseCsp && IsRegion())
             {
-                var examInfo = Events.GetAuditoriumInfo();
+                var examInfo = Core.Loggers.Events.GetAuditoriumInfo();
                 OnCopyEvvetiaArchive(examInfo.ExamDateDate, examInfo.SubjectCode,
                    examInfo.WaveCode < 90 ? (int?)examInfo.AuditoriumInfo.RegionCode : null);
             }
@@ -932,12 +930,12 @@ namespace Evvetia.KEGE.Client.Wizard.View
                     img_ActivationCode.SetImage(ImageType.Good);
                     img_ActivationCode.ImageType = ImageType.Good;
                     lb_ActivationCodeStatus.Text = "Выполнено";
-                    var exam = Events.GetAuditoriumInfo();
+                    var exam = Core.Loggers.Events.GetAuditoriumInfo();
                     // Setting IsChange makes the next RefreshStatePassport reset the passport to
                     // unspecified and save it, so storing the activation code forces the passport
                     // to be filled in again.
                     exam.AuditoriumInfo.IsChange = exam.ActivatiCodeState = true;
-                    Events.SaveAuditoriumInfo(exam, true);
+                    Core.Loggers.Events.SaveAuditoriumInfo(exam, true);
                 }
 
             }
@@ -1007,7 +1005,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
 
         public void RefreshStatePassport()
         {
-            var info = Events.GetAuditoriumInfo();
+            var info = Core.Loggers.Events.GetAuditoriumInfo();
             // IsChange is not cleared here, so every call made while it stays set clears the
             // passport again and saves it.
             if (info.AuditoriumInfo.IsChange)
@@ -1016,7 +1014,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                 imgPassport.ImageType = ImageType.Warning;
                 info.IsPassport = false;
                 info.StatePassport = AnswerState.Неуказан;
-                Events.SaveAuditoriumInfo(info, true);
+                Core.Loggers.Events.SaveAuditoriumInfo(info, true);
                 LockedProtocol();
             }
             lbPassportText.Text = info.StatePassport.GetDescription(", ");
@@ -1075,9 +1073,9 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// </summary>
         public void RefreshStateActiveCode()
         {
-            if (!String.IsNullOrEmpty(Events.GetAuditoriumInfo().ActivationCode) && Events.GetAuditoriumInfo().ActivatiCodeState)
+            if (!String.IsNullOrEmpty(Core.Loggers.Events.GetAuditoriumInfo().ActivationCode) && Core.Loggers.Events.GetAuditoriumInfo().ActivatiCodeState)
             {
-                SetActivationCode(Events.GetAuditoriumInfo().ActivationCode);
+                SetActivationCode(Core.Loggers.Events.GetAuditoriumInfo().ActivationCode);
                 img_ActivationCode.SetImage(ImageType.Good);
                 img_ActivationCode.ImageType = ImageType.Good;
                 lb_ActivationCodeStatus.Text = "Выполнено";
@@ -1101,8 +1099,8 @@ namespace Evvetia.KEGE.Client.Wizard.View
                           imgDateStatus.ImageType == ImageType.Good &&
                           img_WorkingDir.ImageType == ImageType.Good &&
                           img_CertPackage.ImageType == ImageType.Good &&
-                          (img_FullPackage.ImageType == ImageType.Good  || !Events.IsInternet())&&
-                          (imgLoadKims.ImageType == ImageType.Good || Events.IsInternet())&&
+                          (img_FullPackage.ImageType == ImageType.Good  || !Core.Loggers.Events.IsInternet())&&
+                          (imgLoadKims.ImageType == ImageType.Good || Core.Loggers.Events.IsInternet())&&
                           img_RegApps.ImageType == ImageType.Good &&
                           img_Csp.ImageType == ImageType.Good;
               

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Evvetia.Common.Extensions;
-using Evvetia.Common.MVP.Wizard;
 using Evvetia.KEGE.Client.Core;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.Base;
@@ -239,7 +238,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
                     // Any answer other than OK keeps the form open and skips OnClosing.
                     if (dialogResult == DialogResult.OK)
                     {
-                        if (Loggers.Events.IsInternet())
+                        if (Core.Loggers.Events.IsInternet())
                             Evvetia.KEGE.Client.Common.FullPackageManager.ClearTemp();
                         OnClosing();
 

@@ -9,6 +9,8 @@ namespace Evvetia.Common.StationLogic.Impl
     {
         public event Action ChangePackage;
 
+        public event Action ChangeKey;
+
         public void OnChangePackage()
         {
             ChangePackage?.Invoke();

@@ -1,12 +1,10 @@
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Common.Infrastructure;
-using Evvetia.Common.Services.Interfaces;
 using Evvetia.Extension;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.KEGE.Client.Services;
-using Evvetia.KEGE.Client.Services.Interfaces;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;

@@ -1,7 +1,6 @@
 using Autofac;
 using Evvetia.Common;
 using Evvetia.Common.AutofacImpl;
-using Evvetia.Common.Core;
 using Evvetia.Common.Helper;
 using Evvetia.Common.Infrastructure;
 using Evvetia.Common.Infrastructure.Enums;
@@ -12,14 +11,12 @@ using Evvetia.KEGE.Client.Common;
 using Evvetia.KEGE.Client.Core.Common;
 using Evvetia.KEGE.Client.Core.Extensions;
 using Evvetia.KEGE.Client.Core.Loggers;
-using Evvetia.KEGE.Client.Core.Loggers.Service;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.Kege.Datasource.Loggers;
-using Evvetia.Kege.Datasource.Service;
 using System;
 using System.Configuration;
 using System.Linq;
@@ -85,7 +82,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             examInfo.IsPassport = false;
             examInfo.IsConfirmedCspContainer = null;
 
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
             Logger.LoggerState(this, "", true, "Изменен предмет на " + (c.SubjectNameString()));
 
             View.SetStepCompleted(View.ValidateForm());
@@ -106,7 +103,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             examInfo.IsPassport = false;
             examInfo.IsConfirmedCspContainer = null;
 
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
 
             View.SetStepCompleted(View.ValidateForm());
         }
@@ -122,7 +119,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             examInfo.IsPassport = false;
             examInfo.IsConfirmedCspContainer = null;
 
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
 
             Logger.LoggerState(this, "", true, "Изменен № компьютера на " + positionNumber.ToString("00"));
 
@@ -141,7 +138,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             // Unlike the other handlers, this sets the container confirmation to false, not null.
             examInfo.IsConfirmedCspContainer = false;
 
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
 
             Logger.LoggerState(this, "", true, "Изменен признак резерва");
 
@@ -154,7 +151,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
         /// </summary>
         private static ExamInfo GetExamInfo()
         {
-            var result = Loggers.Events.GetAuditoriumInfo();
+            var result = Core.Loggers.Events.GetAuditoriumInfo();
 
             return result ?? new ExamInfo(0, 0, 0) { AuditoriumInfo = new AuditoriumInfo()};
         }
@@ -175,7 +172,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             info.IsPassport = false;
             info.IsConfirmedCspContainer = null;
 
-            Loggers.Events.SaveAuditoriumInfo(info, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(info, false);
 
             Logger.LoggerState(this, "", true, "Изменен экзамен на " + examInfo.ExamNameString());
 
@@ -193,14 +190,14 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 
             // This first save stores the new room before the flags are reset. The second save
             // below stores the reset flags.
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
 
             Logger.LoggerState(this, "", true, "Изменен № аудитории на " + auditoriumCode.ToString("0000"));
 
             examInfo.IsPassport = false;
             examInfo.IsConfirmedCspContainer = null;
 
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
 
             View.SetStepCompleted(View.ValidateForm());
         }
@@ -238,7 +235,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
                     PackageManager.RemovePackage(examInfo, true);
 
                 if (examInfo.GetReservePackage() != null)
-                    Loggers.Events.RemovePackage(examInfo.GetReservePackage());
+                    Core.Loggers.Events.RemovePackage(examInfo.GetReservePackage());
             }
 
             // A code missing from the bound region list is stored as 0. The log line and
@@ -250,7 +247,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             examInfo.IsPassport = false;
             examInfo.IsConfirmedCspContainer = null;
 
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
 
             Logger.LoggerState(this, "", true, "Изменен код региона на " + regionCode.ToString("00"));
 
@@ -284,7 +281,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
                     return;
                 }
 
-                Loggers.Events.RemovePackage(examInfo.GetReservePackage());
+                Core.Loggers.Events.RemovePackage(examInfo.GetReservePackage());
             }
 
             examInfo.AuditoriumInfo.StationCode = stationCode;
@@ -292,7 +289,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             examInfo.IsPassport = false;
             examInfo.IsConfirmedCspContainer = null;
 
-            Loggers.Events.SaveAuditoriumInfo(examInfo, false);
+            Core.Loggers.Events.SaveAuditoriumInfo(examInfo, false);
 
             Logger.LoggerState(this, "", true, "Изменен код ППЭ " + stationCode.ToString("0000"));
 
@@ -310,13 +307,13 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             var waves = Datasource.GetAll<Wave>().ToList();
             var subjects = Datasource.GetAll<Subject>().ToList();
 
-            var selectedExam = Loggers.Events.GetAuditoriumInfo();
+            var selectedExam = Core.Loggers.Events.GetAuditoriumInfo();
 
             // After an exam has been saved, the list holds only that exam, so the choice cannot
             // move to another exam. Otherwise the available exams are offered.
             var exams = selectedExam != null && selectedExam.ExamGlobalId > 0
                 ? Datasource.GetAll<Exam>(x => x.ExamGlobalId == selectedExam.ExamGlobalId)
-                : Loggers.Events.GetAvalibleExam().ToList();
+                : Core.Loggers.Events.GetAvalibleExam().ToList();
 
             // Exams on the debug dates are hidden unless the ShowDebugExamDates app setting is
             // true. The setting defaults to false when it is absent.
@@ -356,7 +353,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 
             // When nothing is stored yet, the form is prefilled from the last stored record. The
             // warning below still reads only the current record.
-            var info = Loggers.Events.GetAuditoriumInfo() ?? Loggers.Events.GetLastAuditoriumInfo();
+            var info = Core.Loggers.Events.GetAuditoriumInfo() ?? Core.Loggers.Events.GetLastAuditoriumInfo();
             if (info == null) return;
 
             // Selection is locked when the exam info is already complete.
@@ -382,7 +379,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 
             View.SetStepCompleted(View.ValidateForm());
             // The second flag is true when the exam date is today.
-            View.SetWarning(Loggers.Events.GetAuditoriumInfo()?.IsPassport ?? false, info.ExamDateDate == DateTime.Now.Date);
+            View.SetWarning(Core.Loggers.Events.GetAuditoriumInfo()?.IsPassport ?? false, info.ExamDateDate == DateTime.Now.Date);
         }
 
         /// <summary>
@@ -392,7 +389,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
         {
             get
             {
-                var info = Loggers.Events.GetAuditoriumInfo();
+                var info = Core.Loggers.Events.GetAuditoriumInfo();
 
                 if (info == null) return false;
 
@@ -414,7 +411,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 
             SaveAuditoriumInfo();
 
-            var info = Loggers.Events.GetAuditoriumInfo();
+            var info = Core.Loggers.Events.GetAuditoriumInfo();
             // UI and formatting culture both switch to the culture of the chosen subject, on this
             // thread and in the app configuration, for the steps that follow.
             System.Threading.Thread.CurrentThread.CurrentUICulture =
@@ -431,7 +428,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
         /// </summary>
         private void SaveAuditoriumInfo()
         {
-            var info = Loggers.Events.GetAuditoriumInfo();
+            var info = Core.Loggers.Events.GetAuditoriumInfo();
 
             // Lookup order: the stored current record first, then a datasource record matching
             // stage, subject and exam, then a new record with a fresh activation code.
@@ -554,13 +551,13 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
                 info.ActivatiCodeState = false;
                 auditorium.IsChange = true;
 
-                Loggers.Events.SaveAuditoriumInfo(info, false);
+                Core.Loggers.Events.SaveAuditoriumInfo(info, false);
             }
 
             View.SetStepCompleted(View.ValidateForm());
 
             // This final save passes true, unlike the per-field saves, which pass false.
-            Loggers.Events.SaveAuditoriumInfo(info, true);
+            Core.Loggers.Events.SaveAuditoriumInfo(info, true);
 
             Datasource.SaveJournal(ActionEnum.WizardAuditotiumInfo.Set($"Данные по аудитории сохранены" + "\n" + $"{auditorium}"));
 

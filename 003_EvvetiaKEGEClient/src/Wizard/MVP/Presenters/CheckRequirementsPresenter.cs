@@ -12,22 +12,16 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AutoMapper;
 using Evvetia.Common.AutofacImpl;
-using Evvetia.Common.Entitis;
 using Evvetia.Common.Extensions;
-using Evvetia.Common.Flags;
 using Evvetia.Common.Helper;
 using Evvetia.Common.Infrastructure;
 using Evvetia.Common.Infrastructure.Entities;
 using Evvetia.Common.Infrastructure.Enums;
-using Evvetia.Common.Infrastructure.Extensions;
 using Evvetia.Common.Services;
 using Evvetia.Common.StationLogic;
-using Evvetia.Crypto.Gost.Entities;
 using Evvetia.Crypto.Interfaces;
 using Evvetia.KEGE.Client.Services;
-using Evvetia.Serializer.Services;
 using Autofac;
-using Evvetia.Common.Industry.Extensions;
 using Evvetia.Crypto.Interfaces.Entities;
 using Evvetia.Crypto.UI;
 using Evvetia.Crypto.UI.Entities;
@@ -38,6 +32,7 @@ using Evvetia.Entities.Packages;
 using Evvetia.Extension;
 using Evvetia.FileManager;
 using Evvetia.Integrations;
+using Evvetia.KEGE.Client.Common;
 using Evvetia.KEGE.Client.Core.Common;
 using Evvetia.KEGE.Client.Wizard.Dialogs;
 using Evvetia.KEGE.Client.Wizard.Enum;
@@ -45,16 +40,12 @@ using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.KEGE.Client.Core;
-using Evvetia.KEGE.Client.Core.Common.Voice;
 using Evvetia.KEGE.Client.Core.Extensions;
 using Evvetia.Kege.Datasource.Events;
 using Evvetia.KEGE.Client.Core.Loggers;
-using Evvetia.KEGE.Client.AVR;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Controls;
 using Evvetia.Kege.Datasource.Loggers;
-using Evvetia.Print.PdfHandler.Interface;
-using Evvetia.Serializer.Cryptografy.Interface;
 using Evvetia.ValidationMessage;
 using Evvetia.ValidationMessage.Enums;
 using System.Threading.Tasks;
@@ -240,7 +231,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             {
                 // Each name in message is a file that could not be read. It becomes an error row
                 // with validator code 306, while readable files go on to validation.
-                var result = Evvetia.Common.AutofacImpl.AutofacBuilder.Get<ICdRomUtils>().ReadEvvetia(out var message, true);
+                var result = Evvetia.Common.AutofacImpl.AutofacBuilder.Get<ICdRomUtils>().ReadEvvetia(out var message, true, out _);
                 if (message != null && message.Count > 0)
                 {
 	                var messageError = EvvetiaValidatorMessage.GetByCode(306);

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Common.Extensions;
 using Evvetia.Common.Services;
-using Evvetia.Crypto.Common.KeyMedia;
-using Evvetia.Crypto.Infrastructure.KeyFile;
 using Evvetia.Crypto.Interfaces;
 using Evvetia.Entities;
 using Evvetia.Entities.Entity;
@@ -18,16 +16,14 @@ using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.Common.Infrastructure.Enums;
 using Evvetia.Kege.Datasource.Loggers;
-using Evvetia.Entities.Enums;
 using Evvetia.KEGE.Client.Common;
 using Evvetia.KEGE.Client.Core.Extensions;
 using Evvetia.KEGE.Client.Services;
+using WorkerProcessor = Evvetia.KEGE.Client.Services.WorkerProcessor;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Dialogs;
 using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
-using Evvetia.Crypto.Common;
-using Evvetia.Common.Infrastructure.Reporter;
 using Evvetia.ValidationMessage;
 using Evvetia.ValidationMessage.Enums;
 
@@ -218,7 +214,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 
         private void View_OnDeleteReservePackage(FullPackage package)
         {
-            FullPackageManager.RemoveReservePackage(Events.GetAuditoriumInfo());
+            FullPackageManager.RemoveReservePackage(Events.GetAuditoriumInfo(), true);
             Logger.Info("Файл с резервными ЭМ {0} удален", package.FullPackageFileName);
 
             LoadEvvetiaPackage();

@@ -7,7 +7,6 @@ using Evvetia.Common.Extensions;
 using Evvetia.Common.Services;
 using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.Common.Infrastructure;
-using Evvetia.KEGE.Client.Models;
 using Evvetia.KEGE.Client.Services;
 
 using Evvetia.KEGE.Client.Wizard.Configuration;

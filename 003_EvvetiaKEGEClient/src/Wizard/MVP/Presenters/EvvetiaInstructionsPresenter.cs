@@ -13,11 +13,8 @@ using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
-using Evvetia.Kege.Datasource.Enums;
 using Evvetia.Kege.Datasource.Loggers;
 using Evvetia.ValidationMessage.Enums;
-using Evvetia.ValidationMessage.ExamServices.Impl;
-using Evvetia.ValidationMessage.ValidatorServices.Impl;
 
 namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 {

@@ -7,7 +7,6 @@ using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
-using Evvetia.Kege.Datasource.Enums;
 using Evvetia.Common.Infrastructure;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;

@@ -15,7 +15,6 @@ using Evvetia.Crypto.PasswordKeyServices.Execptions;
 using Evvetia.Crypto.PasswordKeyServices;
 using Evvetia.ValidationMessage;
 using Evvetia.ValidationMessage.Enums;
-using Evvetia.ValidationMessage.ExamServices.Impl;
 
 namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 {

@@ -33,7 +33,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             Events.IsOrganizatorStarted = true;
             EnvironmentService.AsyncRun(() =>
             {
-                Datasource.SaveJournal(LoggerLournalExtensions.Set(Common.Infrastructure.Enums.ActionEnum.OrganizatorStart));
+                Datasource.SaveJournal(LoggerLournalExtensions.Set(Evvetia.Common.Infrastructure.Enums.ActionEnum.OrganizatorStart));
             });
             ToNextStep();
         }

@@ -3,7 +3,6 @@ using Evvetia.Common.Infrastructure;
 using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.Kege.Datasource;
-using Evvetia.Kege.Datasource.Enums;
 
 namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 {

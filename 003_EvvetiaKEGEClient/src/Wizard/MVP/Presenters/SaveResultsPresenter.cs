@@ -4,8 +4,6 @@ using Evvetia.Common.Extensions;
 using Evvetia.Common.Infrastructure;
 using Evvetia.Common.Infrastructure.Enums;
 using Evvetia.Common.WMI;
-using Evvetia.Compress.Compressor;
-using Evvetia.Compress.SevenZip;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.Kege.Datasource.Loggers;
@@ -206,8 +204,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
                         // UTF-16 little-endian with no byte order mark and no XML declaration. The
                         // reader of these files has to expect exactly this form before decrypting.
                         var settings = new XmlWriterSettings { Encoding = new UnicodeEncoding(false, false), Indent = true, OmitXmlDeclaration = true };
-                        var serializer = Serializer.Serializer.XSerializer;
-                        serializer.Serialize(item, settings, ms);
+                        Serializer.Serializer.XSerializer.Serialize(item, settings, ms);
                         ms.Position = 0;
                         var bufer = ms.Encrypt();
                         fs.Write(bufer, 0, bufer.Length);

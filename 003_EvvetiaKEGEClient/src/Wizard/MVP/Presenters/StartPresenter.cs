@@ -6,7 +6,6 @@ using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
-using Evvetia.Kege.Datasource.Enums;
 
 namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 {

@@ -6,7 +6,6 @@ using Evvetia.Common.Services;
 using Evvetia.Extension;
 using Evvetia.KEGE.Client.Core;
 using Evvetia.KEGE.Client.Core.Loggers;
-using Evvetia.KEGE.Client.Enums;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Enum;
@@ -15,7 +14,6 @@ using Evvetia.KEGE.Client.Wizard.MVP.Views;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.Kege.Datasource.Loggers;
-using Evvetia.KEGE.Client.Services.CommonInterface;
 using System;
 
 namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters

@@ -233,8 +233,8 @@ namespace Evvetia.KEGE.Client.Wizard.View.EvvetiaShowEvvetia
         private System.Windows.Forms.Panel pn_registrationDataContainer;
         private System.Windows.Forms.Panel panel13;
         private System.Windows.Forms.Panel panel1;
-        private Common.Controls.ColoredButton bt_Next;
-        private Common.Controls.ColoredButton btn_Previos;
+        private Evvetia.Common.Controls.ColoredButton bt_Next;
+        private Evvetia.Common.Controls.ColoredButton btn_Previos;
         private System.Windows.Forms.Panel panel11;
         private Controls.GradientPanel gradientPanel1;
         private System.Windows.Forms.Label label3;

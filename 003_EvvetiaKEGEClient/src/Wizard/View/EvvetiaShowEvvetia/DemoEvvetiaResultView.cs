@@ -1,17 +1,14 @@
 using Evvetia.Common.Controls;
 using Evvetia.Integrations.EvvetiaInterface;
-using Evvetia.KEGE.Client.Services.Interfaces;
 using Evvetia.KEGE.Client.Wizard.Base;
 using Evvetia.KEGE.Client.Wizard.Enum;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using System;
 using System.Windows.Forms;
 using Evvetia.Common.AutofacImpl;
-using Evvetia.Common.Wizard;
 using Evvetia.KEGE.Client.Wizard.MVP.Presenters;
 using Evvetia.Extension;
 using Evvetia.KEGE.Client.Wizard.Configuration;
-using Evvetia.KEGE.Client.Wizard.Constants;
 
 namespace Evvetia.KEGE.Client.Wizard.View.EvvetiaShowEvvetia
 {

@@ -6,7 +6,6 @@ using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Evvetia.Common.Wizard;
 using Evvetia.Kege.ExaminationComponent.Logger;
 using Evvetia.KEGE.Client.Wizard.MVP.Presenters;
 
