@@ -60,7 +60,7 @@ namespace Evvetia.KEGE.Client.Services.Reports
                 // The footer handler is attached after Open, and its timestamp is fixed once when
                 // the blank is generated. Every page therefore shows the same time, not the time
                 // each page was written.
-                writer.PageEvent = new ReportFooter
+                writer.PageEvent = new Utils.PdfFooter
                 {
                     Font = _regularFont,
                     FooterText = $"Отчет сформирован: {DateTime.Now:dd.MM.yyyy HH:mm:ss}"

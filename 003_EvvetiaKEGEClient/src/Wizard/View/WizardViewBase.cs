@@ -63,6 +63,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             OnViewLoad();
         }
 

@@ -292,9 +292,8 @@ LoggerLournalExtensions.Set(ActionEnum.SelectedReservePackage, _packageInfo));
 
                 var v = _evvetiaValidatorService.Validate(ref evvetiaItems, isEncrypted);
                 View.UnLockControl();
-                // This is a reference comparison with the shared empty sequence, so it only
-                // matches when Validate assigned exactly that instance.
-                if (!v || evvetiaItems == Enumerable.Empty<Tuple<string, VoiceEvvetiaItem>>())
+                // Nothing left after validation: there is nothing to decrypt.
+                if (!v || !evvetiaItems.Any())
                     return;
 
                 _evvetiaDataService.DecryptFiles(evvetiaItems);

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Autofac;
+using Evvetia.Common.AutofacImpl;
+using Evvetia.Common.Infrastructure;
+using Evvetia.Common.StationLogic;
+using Evvetia.Common.WMI;
+using Evvetia.Entities.Entity;
+using Evvetia.Integrations;
+using Evvetia.Kege.Datasource;
+using Evvetia.Kege.Datasource.Data;
+using Evvetia.KEGE.Client;
+using Evvetia.KEGE.Client.Core.Loggers;
+using Evvetia.KEGE.Client.Services;
+using Evvetia.KEGE.Client.Wizard.Enum;
+using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
+using Evvetia.KEGE.Client.Wizard.MVP.Presenters;
+using Evvetia.KEGE.Client.Wizard.MVP.Views;
+using Evvetia.KEGE.Client.Wizard.View;
+using Xunit;
+
+namespace Evvetia.Tests
+{
+    public class WizardTests
+    {
+        private static readonly string Home = Path.Combine(Path.GetTempPath(), "kege-wizard-" + Guid.NewGuid().ToString("N"));
+        private static readonly FileLogger Logger;
+        private static readonly DatasourceService Datasource;
+        private readonly EvvetiaDataService _evvetiaData = new EvvetiaDataService(null, null, null, null);
+        private readonly ExamInfo _exam;
+
+        static WizardTests()
+        {
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("HOME", Home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
+            Logger = new FileLogger(Path.Combine(Home, "kege.log"));
+            Datasource = new DatasourceService(Logger, "wizard-" + Guid.NewGuid().ToString("N"), "Kege", null);
+            Datasource.SetInstance(Datasource);
+            Datasource.Save(new Subject(25, "Информатика"));
+            Datasource.Save(new Exam(2, 25, 1, new DateTime(2027, 3, 15), null));
+        }
+
+        /// <summary>The client's session is static: each test makes this class's store, services and placed station current.</summary>
+        public WizardTests()
+        {
+            Datasource.SetInstance(Datasource);
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(Logger).As<ILogger>();
+            builder.RegisterInstance(Datasource).As<IVoiceDatasourceService>();
+            builder.RegisterInstance(_evvetiaData).As<IEvvetiaDataService>();
+            AutofacBuilder.Build(builder, typeof(WmiUtility).Assembly, typeof(DatasourceService).Assembly, typeof(AppConfigContainer).Assembly);
+
+            _exam = new ExamInfo(2, 25, 1)
+            {
+                AuditoriumInfo = new AuditoriumInfo { RegionCode = 77, StationCode = 12, AuditoriumCode = 12, PositionNumber = 3, Source = SourceType.Cd },
+                ActivationCode = "2565"
+            };
+            Events.SaveAuditoriumInfo(_exam);
+        }
+
+        /// <summary>Runs the test on a UI thread with the view shown in a form.</summary>
+        private static void Shown(Control view, Action test)
+        {
+            ExceptionDispatchInfo error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    using (var form = new Form { Width = 1280, Height = 1024 })
+                    {
+                        view.Dock = DockStyle.Fill;
+                        form.Controls.Add(view);
+                        form.Show();
+                        Application.DoEvents();
+                        test();
+                    }
+                }
+                catch (Exception e)
+                {
+                    error = ExceptionDispatchInfo.Capture(e);
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            error?.Throw();
+        }
+
+        /// <summary>
+        /// Runs the action and answers each modal box it shows (they would block under Xvfb); gives the
+        /// boxes' texts (Mono keeps a message box's text in msgbox_text).
+        /// </summary>
+        private static List<string> Answering(DialogResult answer, Action action)
+        {
+            var shown = new List<string>();
+            var answerer = new System.Windows.Forms.Timer { Interval = 200 };
+            answerer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    shown.Add((string)text?.GetValue(box) ?? box.Text);
+                    box.DialogResult = answer;
+                }
+            };
+            answerer.Start();
+            action();
+            answerer.Stop();
+            return shown;
+        }
+
+        private static void Press(Control view, string button)
+        {
+            ((IButtonControl)view.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        [Fact]
+        public void RegistrationNumberWithWrongCheckDigitIsRefusedAndRightOneIsLookedUp()
+        {
+            // A KIM is decrypted, for another candidate's form.
+            _evvetiaData.Container.Add(new VoiceEvvetiaItem { RegistrationNumbers = new IVoiceEvvetiaRegistration[] { new VoiceEvvetiaRegistration { RegistrationNumber = "2000000000001" } } });
+            var presenter = new RegistrationNumberPresenter(Datasource, Logger, typeof(RegistrationNumberView), WizardType.Organizator);
+            var view = presenter.CurrentView;
+
+            Shown(view, () =>
+            {
+                void Enter(string number)
+                {
+                    view.Controls.Find("tb_Number1", true).Single().Text = number.Substring(0, 1);
+                    view.Controls.Find("tb_Number2", true).Single().Text = number.Substring(1, 6);
+                    view.Controls.Find("tb_Number3", true).Single().Text = number.Substring(7, 6);
+                }
+
+                // The check digit of 401932807047 is 9.
+                Enter("4019328070471");
+                var refused = Answering(DialogResult.OK, () => Press(view, "btn_Start"));
+                Assert.StartsWith("Введён некорректный номер бланка регистрации.", Assert.Single(refused));
+
+                Enter("4019328070479");
+                var lookedUp = Answering(DialogResult.OK, () => Press(view, "btn_Start"));
+                Assert.StartsWith("Введённый номер бланка регистрации не найден в базе номеров.", Assert.Single(lookedUp));
+            });
+        }
+
+        [Theory]
+        [InlineData(typeof(IRegAppsView), typeof(RegAppsView), "btnRegister", "OnCompleted")]
+        [InlineData(typeof(IEvvetiaInstructionsView), typeof(EvvetiaInstructionsView), "btnNext", "Next")]
+        [InlineData(typeof(IVerifideSelectedEvvetiaView), typeof(VerifideSelectedEvvetiaView), "btnNext", "OnAllOk")]
+        [InlineData(typeof(IActivationExam), typeof(ActivationExamView), "btnStart", "OnStart")]
+        [InlineData(typeof(IEarlyFinish), typeof(EarlyFinishView), "btnFinish", "OnNextView")]
+        [InlineData(typeof(IHashStoreForm), typeof(HashStoreFormView), "btnNext", "OnNextView")]
+        [InlineData(typeof(ISaveResultView), typeof(SaveResultsView), "btnExport", "OnExport")]
+        public void StepViewRaisesItsEventWhenItsButtonIsPressed(Type viewInterface, Type viewType, string button, string eventName)
+        {
+            // What the steps ask before going on: a registered software list, the exam's activation code.
+            Events.RegisterSoftware(new Evvetia.Kege.Datasource.Data.RegisteredSoftware { ExamInfoId = _exam.Key, Name = "Python", Version = "3.12" });
+            var view = (Control)Activator.CreateInstance(viewType);
+            var raised = 0;
+            viewInterface.GetEvent(eventName).AddEventHandler(view, (Action)(() => raised++));
+
+            Shown(view, () =>
+            {
+                var code = view.Controls.Find("tbCode", true).SingleOrDefault();
+                if (code != null)
+                {
+                    code.Text = _exam.ActivationCode;
+                }
+                // Going on to the export is confirmed in a box.
+                Answering(DialogResult.Yes, () => Press(view, button));
+            });
+
+            Assert.Equal(1, raised);
+        }
+    }
+}
