@@ -4,25 +4,18 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Text;
-using Autofac;
 using AutoMapper;
 using Evvetia.Common.AutofacImpl;
-using Evvetia.Common.Infrastructure;
-using Evvetia.Common.StationLogic;
 using Evvetia.Common.WMI;
 using Evvetia.Crypto.Infrastructure.KeyExchangeItems.KeyExchangeEntities;
 using Evvetia.Crypto.Interfaces;
 using Evvetia.Integrations.Enums;
-using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.KEGE.Client;
 using Evvetia.KEGE.Client.Core.Common;
-using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Utils;
 using Evvetia.KEGE.Client.Wizard.Controls;
-using Evvetia.Serializer.Serializer;
 using Xunit;
 
 // The client keeps its session in statics (Events, AutofacBuilder, the store's instance), as the program does.
@@ -32,39 +25,14 @@ namespace Evvetia.Tests
 {
     public class ClientCoreTests
     {
-        private static readonly string Home = Path.Combine(Path.GetTempPath(), "kege-core-" + Guid.NewGuid().ToString("N"));
+        private static string Home => ClientSession.Home;
 
-        static ClientCoreTests()
+        public ClientCoreTests()
         {
-            Directory.CreateDirectory(Home);
-            Environment.SetEnvironmentVariable("HOME", Home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
-            var logger = new FileLogger(Path.Combine(Home, "kege.log"));
-            var datasource = new DatasourceService(logger, "core-" + Guid.NewGuid().ToString("N"), "Kege", null);
-            datasource.SetInstance(datasource);
-
-            var builder = new ContainerBuilder();
-            builder.RegisterInstance(logger).As<ILogger>();
-            builder.RegisterInstance(datasource).As<IVoiceDatasourceService>();
-            builder.RegisterType<BSerializer>().As<IBSerializer>();
-            builder.RegisterType<ActivationCodeImpl>().As<IActivationCodeImpl>();
-            AutofacBuilder.Build(builder, typeof(WmiUtility).Assembly, typeof(DatasourceService).Assembly, typeof(AppConfigContainer).Assembly);
-            Mapper.Initialize(c => c.AddProfiles(typeof(AppConfigContainer).Assembly));
-
-            datasource.Save(new Subject(25, "Информатика"));
-            datasource.Save(new Exam(2, 25, 1, new DateTime(2027, 3, 15), null));
+            ClientSession.Start();
         }
 
-        /// <summary>The station placed in room 12 for the exam of 15.03.2027, made current as the placement step does.</summary>
-        private static ExamInfo PlaceStation()
-        {
-            var exam = new ExamInfo(2, 25, 1)
-            {
-                AuditoriumInfo = new AuditoriumInfo { RegionCode = 77, StationCode = 12, AuditoriumCode = 12, PositionNumber = 3, Source = SourceType.Cd }
-            };
-            Events.SaveAuditoriumInfo(exam);
-            return exam;
-        }
+        private static ExamInfo PlaceStation() => ClientSession.PlaceStation();
 
         private static string CheckSum(params string[] answers)
         {
@@ -95,14 +63,9 @@ namespace Evvetia.Tests
         [Fact]
         public void SoftwareListIsReadFromItsFileAndAnotherFormatIsRefused()
         {
-            var xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><ArrayOfRegisteredSoftware>"
-                      + "<RegisteredSoftware><Name>Python</Name><Version>3.12</Version></RegisteredSoftware>"
-                      + "<RegisteredSoftware><Name>Pascal ABC</Name><Version>3.9</Version></RegisteredSoftware>"
-                      + "</ArrayOfRegisteredSoftware>";
-            var list = Path.Combine(Home, "software.txt");
-            File.WriteAllText(list, Convert.ToBase64String(Encoding.UTF8.GetBytes(xml)));
+            var list = StationInputs.SoftwareList(Home, "Python 3.12", "Pascal ABC 3.9");
             var plain = Path.Combine(Home, "software.xml");
-            File.WriteAllText(plain, xml);
+            File.WriteAllBytes(plain, Convert.FromBase64String(File.ReadAllText(list)));
 
             var manager = new RegisteredSoftwareFileManager();
             Assert.Equal(new[] { "Python 3.12", "Pascal ABC 3.9" }, manager.Download(list).Select(s => s.Name + " " + s.Version));
