@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using System.Threading;
 using CommonServiceLocator;
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Common.StationLogic;
@@ -122,18 +123,25 @@ namespace Evvetia.Tests
             var kim = StationInputs.Kim(Cd, Date, Region, Subject, 101, Forms, Guid.NewGuid().ToByteArray());
             Assert.Empty(LoadKey(Date, KimKey));
             var data = AutofacBuilder.Get<IEvvetiaDataService>();
-            var messages = new List<string>();
-            Action<string, CheckRuleResult, DataError> onMessage = (text, result, error) => messages.Add(error?.Title);
+            string refusal = null;
+            var reported = new ManualResetEventSlim();
+            Action<string, CheckRuleResult, DataError> onMessage = (text, result, error) =>
+            {
+                refusal = error?.Title;
+                reported.Set();
+            };
             data.Message += onMessage;
             try
             {
                 Assert.False(data.DecryptFiles(ReadChecked()));
+                // The service lets the next file go before it raises the refusal; the step shows it when it comes.
+                Assert.True(reported.Wait(TimeSpan.FromSeconds(10)));
             }
             finally
             {
                 data.Message -= onMessage;
             }
-            Assert.Equal(new[] { "Код 301. КИМ не расшифрован" }, messages);
+            Assert.Equal("Код 301. КИМ не расшифрован", refusal);
         }
 
         [Fact]
