@@ -1,26 +1,16 @@
 using System;
 using System.IO;
-using Autofac;
-using AutoMapper;
-using Evvetia.Common.AutofacImpl;
 using Evvetia.Common.Infrastructure;
 using Evvetia.Common.StationLogic;
-using Evvetia.Common.WMI;
-using Evvetia.Crypto.PasswordKeyServices;
 using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
 using Evvetia.KEGE.Client;
-using Evvetia.KEGE.Client.Core.Common;
 using Evvetia.KEGE.Client.Core.Loggers;
-using Evvetia.KEGE.Client.Core.VersionConfiguration;
-using Evvetia.KEGE.Client.Services;
-using Evvetia.KEGE.Client.Wizard.Configuration;
-using Evvetia.Serializer.Serializer;
 
 namespace Evvetia.Tests
 {
     /// <summary>
-    /// The client's session for its tests: a home folder, the store, the services in the Autofac container
+    /// The client's session for its tests: a home folder, the store, the services in the program's own container
     /// behind AutofacBuilder, and the exam of 15.03.2027 (subject 25) in the schedule.
     /// </summary>
     public static class ClientSession
@@ -38,21 +28,7 @@ namespace Evvetia.Tests
             var logger = new FileLogger(Path.Combine(Home, "kege.log"));
             Datasource = new DatasourceService(logger, "core-" + Guid.NewGuid().ToString("N"), "Kege", null);
 
-            var builder = new ContainerBuilder();
-            builder.RegisterInstance(logger).As<ILogger>();
-            builder.RegisterInstance(Datasource).As<IVoiceDatasourceService>();
-            builder.RegisterType<BSerializer>().As<IBSerializer>();
-            builder.RegisterType<ActivationCodeImpl>().As<IActivationCodeImpl>();
-            builder.RegisterType<CryptoConfiguration>().As<ICryptoConfiguration>();
-            builder.RegisterType<Configurator>().As<IConfigurator>().SingleInstance();
-            builder.RegisterType<CdRomUtils>().As<ICdRomUtils>();
-            builder.RegisterType<EvvetiaValidatorService>().As<IEvvetiaValidatorService>();
-            builder.RegisterType<EvvetiaDataService>().As<IEvvetiaDataService>().SingleInstance();
-            builder.RegisterType<CertificatePackageService>().As<ICertificatePackageService>();
-            builder.RegisterType<KeyPasswordService>().As<IKeyPasswordService>();
-            builder.Register(c => VersionConfiguration.VersionConfigure()).As<IVersionConfiguration>().SingleInstance();
-            AutofacBuilder.Build(builder, typeof(WmiUtility).Assembly, typeof(DatasourceService).Assembly, typeof(AppConfigContainer).Assembly);
-            Mapper.Initialize(c => c.AddProfiles(typeof(AppConfigContainer).Assembly));
+            Program.BuildContainer(logger, Datasource);
 
             Start();
             Datasource.Save(new Subject(25, "Информатика"));

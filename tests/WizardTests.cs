@@ -1,21 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using Autofac;
 using Evvetia.Common.AutofacImpl;
-using Evvetia.Common.Infrastructure;
-using Evvetia.Common.StationLogic;
-using Evvetia.Common.WMI;
 using Evvetia.Entities.Entity;
 using Evvetia.Integrations;
-using Evvetia.Kege.Datasource;
 using Evvetia.Kege.Datasource.Data;
-using Evvetia.KEGE.Client;
 using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.Enum;
@@ -29,40 +22,14 @@ namespace Evvetia.Tests
 {
     public class WizardTests
     {
-        private static readonly string Home = Path.Combine(Path.GetTempPath(), "kege-wizard-" + Guid.NewGuid().ToString("N"));
-        private static readonly FileLogger Logger;
-        private static readonly DatasourceService Datasource;
-        private readonly EvvetiaDataService _evvetiaData = new EvvetiaDataService(null, null, null, null);
         private readonly ExamInfo _exam;
 
-        static WizardTests()
-        {
-            Directory.CreateDirectory(Home);
-            Environment.SetEnvironmentVariable("HOME", Home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
-            Logger = new FileLogger(Path.Combine(Home, "kege.log"));
-            Datasource = new DatasourceService(Logger, "wizard-" + Guid.NewGuid().ToString("N"), "Kege", null);
-            Datasource.SetInstance(Datasource);
-            Datasource.Save(new Subject(25, "Информатика"));
-            Datasource.Save(new Exam(2, 25, 1, new DateTime(2027, 3, 15), null));
-        }
-
-        /// <summary>The client's session is static: each test makes this class's store, services and placed station current.</summary>
+        /// <summary>Each test starts from the station placed for the exam, with its activation code.</summary>
         public WizardTests()
         {
-            Datasource.SetInstance(Datasource);
-            var builder = new ContainerBuilder();
-            builder.RegisterInstance(Logger).As<ILogger>();
-            builder.RegisterInstance(Datasource).As<IVoiceDatasourceService>();
-            builder.RegisterInstance(_evvetiaData).As<IEvvetiaDataService>();
-            AutofacBuilder.Build(builder, typeof(WmiUtility).Assembly, typeof(DatasourceService).Assembly, typeof(AppConfigContainer).Assembly);
-
-            _exam = new ExamInfo(2, 25, 1)
-            {
-                AuditoriumInfo = new AuditoriumInfo { RegionCode = 77, StationCode = 12, AuditoriumCode = 12, PositionNumber = 3, Source = SourceType.Cd },
-                ActivationCode = "2565"
-            };
-            Events.SaveAuditoriumInfo(_exam);
+            ClientSession.Start();
+            _exam = ClientSession.PlaceStation();
+            _exam.ActivationCode = "2565";
         }
 
         /// <summary>Runs the test on a UI thread with the view shown in a form.</summary>
@@ -125,8 +92,8 @@ namespace Evvetia.Tests
         public void RegistrationNumberWithWrongCheckDigitIsRefusedAndRightOneIsLookedUp()
         {
             // A KIM is decrypted, for another candidate's form.
-            _evvetiaData.Container.Add(new VoiceEvvetiaItem { RegistrationNumbers = new IVoiceEvvetiaRegistration[] { new VoiceEvvetiaRegistration { RegistrationNumber = "2000000000001" } } });
-            var presenter = new RegistrationNumberPresenter(Datasource, Logger, typeof(RegistrationNumberView), WizardType.Organizator);
+            AutofacBuilder.Get<IEvvetiaDataService>().Container.Add(new VoiceEvvetiaItem { RegistrationNumbers = new IVoiceEvvetiaRegistration[] { new VoiceEvvetiaRegistration { RegistrationNumber = "2000000000001" } } });
+            var presenter = AutofacBuilder.Get<RegistrationNumberPresenter>();
             var view = presenter.CurrentView;
 
             Shown(view, () =>

@@ -34,7 +34,7 @@ using Scheduler.Core;
 
 namespace Evvetia.KEGE.Client
 {
-    static class Program
+    public static class Program
     {
         /// <summary>
         /// The station's data folder under the user's application data.
