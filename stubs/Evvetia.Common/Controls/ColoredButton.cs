@@ -25,6 +25,8 @@ namespace Evvetia.Common.Controls
                 _colorSchema = value;
                 switch (value)
                 {
+                    // Its callers give it white captions, so the default scheme is the dark one.
+                    case ButtonColorEnum.Default:
                     case ButtonColorEnum.Blue:
                         BackColor = Color.FromArgb(34, 53, 91);
                         break;

@@ -24,6 +24,7 @@ namespace Evvetia.Print.PdfHelper
         private readonly Document _document;
         private readonly PdfWriter _writer;
         private readonly BaseFont _baseFont;
+        private readonly FileStream _file;
         private bool _closed;
 
         /// <summary>Creates (or overwrites) the file and opens the document for writing.</summary>
@@ -31,7 +32,8 @@ namespace Evvetia.Print.PdfHelper
         {
             _baseFont = CreateBaseFont(fontName);
             _document = new Document(PageSize.A4);
-            _writer = PdfWriter.GetInstance(_document, new FileStream(fileName, FileMode.Create, FileAccess.Write));
+            _file = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+            _writer = PdfWriter.GetInstance(_document, _file);
             _document.Open();
         }
 
@@ -107,13 +109,14 @@ namespace Evvetia.Print.PdfHelper
             _document.Add(pdfTable);
         }
 
-        /// <summary>Closes the document, which writes the file; later calls do nothing.</summary>
+        /// <summary>Closes the document, which writes the file, and then the file; later calls do nothing.</summary>
         public void Dispose()
         {
             if (_closed)
                 return;
             _closed = true;
             _document.Close();
+            _file.Dispose();
         }
     }
 }

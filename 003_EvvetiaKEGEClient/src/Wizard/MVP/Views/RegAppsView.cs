@@ -205,11 +205,12 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
             // 
             // pnlButtons
             // 
+            // Sized before the buttons are added, so the anchored button keeps to the right edge.
+            pnlButtons.Size = new Size(900, 56);
             pnlButtons.Controls.Add(btnBack);
             pnlButtons.Controls.Add(btnRegister);
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Name = "pnlButtons";
-            pnlButtons.Size = new Size(900, 56);
             // 
             // RegAppsView
             // 
