@@ -1,11 +1,13 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Common.Helper;
 using Evvetia.KEGE.Client.Wizard.Base;
 using Evvetia.KEGE.Client.Wizard.Configuration;
 using Evvetia.KEGE.Client.Wizard.Controls;
+using Evvetia.KEGE.Client.Wizard.MVP.Presenters;
 
 namespace Evvetia.KEGE.Client.Wizard
 {
@@ -71,6 +73,12 @@ namespace Evvetia.KEGE.Client.Wizard
             if (exam != null)
                 Core.Loggers.Events.SaveAuditoriumInfo(exam, false);
             var stored = exam?.CurrentWizardStep == null ? null : Type.GetType(exam.CurrentWizardStep);
+            // The KIMs are decrypted into memory only: the steps that work on them (registration up
+            // to the early finish) start again at the token check, which resumes the exam by its status.
+            var steps = WizardStepsBuilder.Instance.WizardSteps.Select(s => s.GetType()).ToList();
+            var at = steps.IndexOf(stored);
+            if (at > steps.IndexOf(typeof(CheckTokenPresenter)) && at < steps.IndexOf(typeof(AgreeAnswersPresenter)))
+                stored = typeof(CheckTokenPresenter);
             return stored != null
                 ? WizardStepsBuilder.Instance.GetControl(stored)
                 : WizardStepsBuilder.Instance.GetStartupControl();

@@ -103,13 +103,13 @@ namespace Evvetia.KEGE.Client.Wizard.Controls
         }
 
         /// <summary>
-        /// Back to the unchecked state.
+        /// Shows the state of the last check; the step clears its status lines with it, so a good
+        /// check stays good.
         /// </summary>
         public void Setup()
         {
-            TokenState = TokenState.NotChecked;
-            _lblState.Text = "Токен члена ГЭК не проверен";
-            _lblState.ForeColor = Color.Black;
+            _lblState.Text = TokenState == TokenState.Checked ? "Токен члена ГЭК проверен" : "Токен члена ГЭК не проверен";
+            _lblState.ForeColor = TokenState == TokenState.Error ? Color.Red : Color.Black;
         }
 
         private void CheckToken()

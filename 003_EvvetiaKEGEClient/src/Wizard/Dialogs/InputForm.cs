@@ -6,8 +6,9 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 {
     /// <summary>
     /// Ввод пароля технического специалиста. The password is asked from the callback at the
-    /// moment it is checked. A right password raises Success and closes the form; a wrong one
-    /// keeps it open; closing it any other way raises Cancel.
+    /// moment it is checked. A right password closes the form and raises Success once it is closed
+    /// (its handler may close the main window); a wrong one keeps it open; closing it any other way
+    /// raises Cancel.
     /// </summary>
     public class InputForm : Form
     {
@@ -74,7 +75,11 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
         {
             _tbPassword.Text = string.Empty;
             ShowDialog(owner);
-            if (!IsSuccess)
+            if (IsSuccess)
+            {
+                Success();
+            }
+            else
             {
                 Cancel();
             }
@@ -86,7 +91,6 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             {
                 IsSuccess = true;
                 DialogResult = DialogResult.OK;
-                Success();
             }
             else
             {
