@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Evvetia.KEGE.Client.Wizard;
+
+namespace Evvetia.Tests
+{
+    /// <summary>
+    /// The client's screens in the tests. They run on one UI thread for the whole run, as in the
+    /// program: the steps' views are the program's single instances, and a window answers only on
+    /// the thread that made it.
+    /// </summary>
+    public static class Ui
+    {
+        private static readonly Control UiThread;
+
+        private static WizardForm _main;
+
+        static Ui()
+        {
+            var ready = new ManualResetEventSlim();
+            Control marshal = null;
+            // The workers report back to the UI thread through its synchronization context. Mono's
+            // WinForms context posts to the thread that first made a control in the process, which
+            // may be another test's; so this thread has its own.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            var thread = new Thread(() =>
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+                SynchronizationContext.SetSynchronizationContext(new UiContext(marshal));
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+            UiThread = marshal;
+        }
+
+        private class UiContext : SynchronizationContext
+        {
+            private readonly Control _thread;
+
+            public UiContext(Control thread)
+            {
+                _thread = thread;
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => _thread.BeginInvoke(d, state);
+
+            public override void Send(SendOrPostCallback d, object state) => _thread.Invoke(d, state);
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+
+        /// <summary>Runs the action on the UI thread; its exception is thrown here.</summary>
+        public static void Run(Action action)
+        {
+            ExceptionDispatchInfo error = null;
+            UiThread.Invoke((Action)(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    error = ExceptionDispatchInfo.Capture(e);
+                }
+            }));
+            error?.Throw();
+        }
+
+        /// <summary>The program's main window, made and shown once (call it on the UI thread).</summary>
+        public static WizardForm Main
+        {
+            get
+            {
+                if (_main == null)
+                {
+                    _main = new WizardForm { WindowState = FormWindowState.Normal, Width = 1280, Height = 1024 };
+                    _main.Show();
+                    Application.DoEvents();
+                }
+                return _main;
+            }
+        }
+
+        /// <summary>Runs the test on the UI thread with the view shown in a form; the view outlives the form.</summary>
+        public static void Shown(Control view, Action test)
+        {
+            Run(() =>
+            {
+                using (var form = new Form { Width = 1280, Height = 1024 })
+                {
+                    view.Dock = DockStyle.Fill;
+                    view.Visible = true;
+                    form.Controls.Add(view);
+                    form.Show();
+                    Application.DoEvents();
+                    try
+                    {
+                        test();
+                    }
+                    finally
+                    {
+                        form.Controls.Remove(view);
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs the action and answers each modal box it shows (they would block under Xvfb); gives the
+        /// boxes' texts in turn (Mono keeps a message box's text in msgbox_text). A box asking for a
+        /// password or PIN gets the one given and is accepted; if it is still open once the boxes over
+        /// it are gone, it is answered like the others. The wait window is left to its work.
+        /// </summary>
+        public static List<string> Answering(DialogResult answer, Action action, string password = null)
+        {
+            var shown = new List<string>();
+            var seen = new List<Form>();
+            var answerer = new System.Windows.Forms.Timer { Interval = 200 };
+            answerer.Tick += (s, e) =>
+            {
+                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name != "WaitingForm").ToList();
+                foreach (var box in boxes)
+                {
+                    var secret = box.Controls.OfType<TextBox>().FirstOrDefault(t => t.UseSystemPasswordChar || t.PasswordChar != '\0');
+                    if (!seen.Contains(box))
+                    {
+                        seen.Add(box);
+                        var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        shown.Add((string)text?.GetValue(box) ?? box.Text);
+                        if (secret != null && password != null)
+                        {
+                            secret.Text = password;
+                            // After this tick: a wrong password opens a box, which the next ticks answer.
+                            box.BeginInvoke((Action)box.AcceptButton.PerformClick);
+                            continue;
+                        }
+                    }
+                    else if (secret == null || box != boxes.Last())
+                    {
+                        continue;
+                    }
+                    box.DialogResult = answer;
+                }
+            };
+            answerer.Start();
+            action();
+            answerer.Stop();
+            return shown;
+        }
+
+        public static void Press(Control view, string button)
+        {
+            ((IButtonControl)view.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        /// <summary>Clicks a control that has no PerformClick (a label, a link), or that acts on the mouse click only.</summary>
+        public static void Click(Control view, string control, bool mouse = false)
+        {
+            Click(view.Controls.Find(control, true).Single(), mouse);
+        }
+
+        public static void Click(Control target, bool mouse = false)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            if (target is LinkLabel link)
+                typeof(LinkLabel).GetMethod("OnLinkClicked", flags).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            else if (mouse)
+                typeof(Control).GetMethod("OnMouseClick", flags).Invoke(target, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            else
+                typeof(Control).GetMethod("OnClick", flags).Invoke(target, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Lets the UI thread work until the condition holds (at most 20 s).</summary>
+        public static void Until(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+    }
+}
