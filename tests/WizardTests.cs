@@ -45,8 +45,7 @@ namespace Evvetia.Tests
                         view.Dock = DockStyle.Fill;
                         form.Controls.Add(view);
                         form.Show();
-                        Application.DoEvents();
-                        test();
+                            test();
                     }
                 }
                 catch (Exception e)
@@ -105,12 +104,12 @@ namespace Evvetia.Tests
                     view.Controls.Find("tb_Number3", true).Single().Text = number.Substring(7, 6);
                 }
 
-                // The check digit of 401932807047 is 9.
-                Enter("4019328070471");
+                var number = StationInputs.RegistrationNumber("401932807048");
+                Enter(number.Substring(0, 12) + (number[12] == '0' ? '1' : '0'));
                 var refused = Answering(DialogResult.OK, () => Press(view, "btn_Start"));
                 Assert.StartsWith("Введён некорректный номер бланка регистрации.", Assert.Single(refused));
 
-                Enter("4019328070479");
+                Enter(number);
                 var lookedUp = Answering(DialogResult.OK, () => Press(view, "btn_Start"));
                 Assert.StartsWith("Введённый номер бланка регистрации не найден в базе номеров.", Assert.Single(lookedUp));
             });
