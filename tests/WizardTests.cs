@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Entities.Entity;
@@ -32,62 +29,6 @@ namespace Evvetia.Tests
             _exam.ActivationCode = "2565";
         }
 
-        /// <summary>Runs the test on a UI thread with the view shown in a form.</summary>
-        private static void Shown(Control view, Action test)
-        {
-            ExceptionDispatchInfo error = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    using (var form = new Form { Width = 1280, Height = 1024 })
-                    {
-                        view.Dock = DockStyle.Fill;
-                        form.Controls.Add(view);
-                        form.Show();
-                        Application.DoEvents();
-                        test();
-                    }
-                }
-                catch (Exception e)
-                {
-                    error = ExceptionDispatchInfo.Capture(e);
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            error?.Throw();
-        }
-
-        /// <summary>
-        /// Runs the action and answers each modal box it shows (they would block under Xvfb); gives the
-        /// boxes' texts (Mono keeps a message box's text in msgbox_text).
-        /// </summary>
-        private static List<string> Answering(DialogResult answer, Action action)
-        {
-            var shown = new List<string>();
-            var answerer = new System.Windows.Forms.Timer { Interval = 200 };
-            answerer.Tick += (s, e) =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    shown.Add((string)text?.GetValue(box) ?? box.Text);
-                    box.DialogResult = answer;
-                }
-            };
-            answerer.Start();
-            action();
-            answerer.Stop();
-            return shown;
-        }
-
-        private static void Press(Control view, string button)
-        {
-            ((IButtonControl)view.Controls.Find(button, true).Single()).PerformClick();
-        }
-
         [Fact]
         public void RegistrationNumberWithWrongCheckDigitIsRefusedAndRightOneIsLookedUp()
         {
@@ -96,7 +37,7 @@ namespace Evvetia.Tests
             var presenter = AutofacBuilder.Get<RegistrationNumberPresenter>();
             var view = presenter.CurrentView;
 
-            Shown(view, () =>
+            Ui.Shown(view, () =>
             {
                 void Enter(string number)
                 {
@@ -105,13 +46,13 @@ namespace Evvetia.Tests
                     view.Controls.Find("tb_Number3", true).Single().Text = number.Substring(7, 6);
                 }
 
-                // The check digit of 401932807047 is 9.
-                Enter("4019328070471");
-                var refused = Answering(DialogResult.OK, () => Press(view, "btn_Start"));
+                // The check digit of 401932807048 is 6 (a form no other test decrypts a KIM for).
+                Enter("4019328070481");
+                var refused = Ui.Answering(DialogResult.OK, () => Ui.Press(view, "btn_Start"));
                 Assert.StartsWith("Введён некорректный номер бланка регистрации.", Assert.Single(refused));
 
-                Enter("4019328070479");
-                var lookedUp = Answering(DialogResult.OK, () => Press(view, "btn_Start"));
+                Enter("4019328070486");
+                var lookedUp = Ui.Answering(DialogResult.OK, () => Ui.Press(view, "btn_Start"));
                 Assert.StartsWith("Введённый номер бланка регистрации не найден в базе номеров.", Assert.Single(lookedUp));
             });
         }
@@ -132,7 +73,7 @@ namespace Evvetia.Tests
             var raised = 0;
             viewInterface.GetEvent(eventName).AddEventHandler(view, (Action)(() => raised++));
 
-            Shown(view, () =>
+            Ui.Shown(view, () =>
             {
                 var code = view.Controls.Find("tbCode", true).SingleOrDefault();
                 if (code != null)
@@ -140,7 +81,7 @@ namespace Evvetia.Tests
                     code.Text = _exam.ActivationCode;
                 }
                 // Going on to the export is confirmed in a box.
-                Answering(DialogResult.Yes, () => Press(view, button));
+                Ui.Answering(DialogResult.Yes, () => Ui.Press(view, button));
             });
 
             Assert.Equal(1, raised);

@@ -143,7 +143,7 @@ namespace Evvetia.KEGE.Client.Core.Extensions
                 };
 
                 // Only the root of drivePath is used, so "E:\\sub" writes under "E:\\".
-                string path = Path.Combine( new DriveInfo( drivePath ).Name, newfileByKegeJournal.GetReportFolder( null ) );
+                string path = Path.Combine( DriveFolder.Get( drivePath ).Name, newfileByKegeJournal.GetReportFolder( null ) );
 
                 DirectoryInfo directoryInfo = new DirectoryInfo( path );
                 if ( !directoryInfo.Exists )

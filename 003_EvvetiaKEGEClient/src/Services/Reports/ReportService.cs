@@ -51,10 +51,11 @@ namespace Evvetia.KEGE.Client.Services.Reports
         public void GenerateKegeBlank(IEnumerable<System.Tuple<string, DataPackage>> packageInfo, string fileName)
         {
             // Both the document and the writer are disposed when the block ends. The explicit
-            // Close calls below flush the PDF before disposal. The FileStream is owned by the
-            // writer, and FileMode.Create overwrites any existing file at fileName.
+            // Close calls below flush the PDF before disposal. The FileStream is closed here too, as
+            // the writer leaves it open, and FileMode.Create overwrites any existing file at fileName.
+            using (var stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
             using (var doc = new Document(PageSize.A4))
-            using (var writer = PdfWriter.GetInstance(doc, new FileStream(fileName, FileMode.Create, FileAccess.Write)))
+            using (var writer = PdfWriter.GetInstance(doc, stream))
             {
                 doc.Open();
                 // The footer handler is attached after Open, and its timestamp is fixed once when

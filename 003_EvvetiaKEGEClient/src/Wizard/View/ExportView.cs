@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Evvetia.Common.Dialog;
+using Evvetia.Common.WMI;
 using Evvetia.KEGE.Client.Dto;
 using Evvetia.KEGE.Client.Wizard.Controls;
 using Ookii.Dialogs.WinForms;
@@ -298,7 +299,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
 			{
 				if (!string.IsNullOrEmpty(selectDrive.SelectedDrive))
 				{
-					OnCheckWorks?.Invoke(new DriveInfo(selectDrive.SelectedDrive));
+					OnCheckWorks?.Invoke(DriveFolder.Get(selectDrive.SelectedDrive));
 				}
 			}
 		}
@@ -329,7 +330,7 @@ namespace Evvetia.KEGE.Client.Wizard.View
 				{
 					if (!string.IsNullOrEmpty(selectDrive.SelectedDrive))
 					{
-						drive = new DriveInfo(selectDrive.SelectedDrive);
+						drive = DriveFolder.Get(selectDrive.SelectedDrive);
 					}
 					else
 					{

@@ -226,7 +226,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
         private async void View_OnSaveToDrive(string driveName)
         {
             var isError = false;
-            var drive = new DriveInfo(driveName);
+            var drive = DriveFolder.Get(driveName);
             var infoExam = Events.GetAuditoriumInfo(); //get current exam
             if (infoExam != null)
             {
