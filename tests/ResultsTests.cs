@@ -39,6 +39,8 @@ namespace Evvetia.Tests
 
         private static readonly string Journals = Path.Combine(ClientSession.Home, "journals");
 
+        private const string Saved = "Ответ участника экзамена и электронный журнал проведения экзамена станции КЕГЭ успешно сохранены.";
+
         public ResultsTests()
         {
             ClientSession.Start();
@@ -91,7 +93,8 @@ namespace Evvetia.Tests
         {
             Events.SaveCurrentWizardStep(typeof(SaveResultsPresenter).FullName);
             List<string> shown = null;
-            Ui.InProgram(main => shown = Ui.Answering(Answer, () => Ui.Press(Current(), "btnSave"), () => !Directory.Exists(exam.GetExamWorkingDirectory())));
+            // The save goes on in the background; its last box comes before the working folder is removed.
+            Ui.InProgram(main => shown = Ui.Answering(Answer, () => Ui.Press(Current(), "btnSave"), texts => texts.Any(t => t.StartsWith(Saved))));
             return shown;
         }
 
@@ -100,7 +103,7 @@ namespace Evvetia.Tests
         {
             Ui.Answering(Answer, () => Ui.Press(Current(), "btnExport"));
             var report = (ListBox)Current().Controls.Find("ListBoxReport", true).Single();
-            Ui.Answering(Answer, () => Ui.Press(Current(), "btnCheckAnswers"), () => report.Items.Count > 0);
+            Ui.Answering(Answer, () => Ui.Press(Current(), "btnCheckAnswers"), texts => report.Items.Count > 0);
             return report;
         }
 
@@ -125,8 +128,7 @@ namespace Evvetia.Tests
             var candidates = Events.GetEvvetiaInfo(x => true).ToList();
             var store = AutofacBuilder.Get<IVoiceDatasourceService>();
 
-            var shown = SaveResults(exam);
-            Assert.Contains(shown, t => t.StartsWith("Ответ участника экзамена и электронный журнал проведения экзамена станции КЕГЭ успешно сохранены."));
+            Assert.Contains("Журнал для передачи на федеральный портал успешно сохранен", SaveResults(exam));
             Assert.False(Directory.Exists(exam.GetExamWorkingDirectory()));
             Assert.All(candidates, c => Assert.True(c.IsExported));
             Assert.Single(Directory.GetFiles(Path.Combine(Usb, "KEGE_journal"), "*.kjr", SearchOption.AllDirectories));

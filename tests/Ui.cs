@@ -69,10 +69,10 @@ namespace Evvetia.Tests
         }
 
         /// <summary>
-        /// Runs the action and answers each modal box it shows, until the condition holds (waits for work the
-        /// action leaves running); gives the boxes' texts (Mono keeps a message box's text in msgbox_text).
+        /// Runs the action and answers each modal box it shows, until the condition on the boxes' texts holds (waits
+        /// for work the action leaves running); gives the texts (Mono keeps a message box's text in msgbox_text).
         /// </summary>
-        public static List<string> Answering(Func<string, DialogResult> answer, Action action, Func<bool> until = null)
+        public static List<string> Answering(Func<string, DialogResult> answer, Action action, Func<List<string>, bool> until = null)
         {
             var shown = new List<string>();
             var answerer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -89,8 +89,10 @@ namespace Evvetia.Tests
             answerer.Start();
             action();
             var waited = Stopwatch.StartNew();
-            while (until != null && !until() && waited.Elapsed < TimeSpan.FromSeconds(30))
+            while (until != null && !until(shown))
             {
+                if (waited.Elapsed > TimeSpan.FromMinutes(2))
+                    throw new TimeoutException("Не дождались: " + string.Join(" | ", shown));
                 Application.DoEvents();
                 Thread.Sleep(20);
             }

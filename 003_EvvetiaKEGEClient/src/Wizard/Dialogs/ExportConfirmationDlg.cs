@@ -57,12 +57,13 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             foreach (var answer in answers)
             {
                 var exam = answer.WorkstationExam;
+                // A results file read from the drive carries its questions, not their count.
                 grid.Rows.Add(
                     exam?.AuditoriumNumber.ToString("0000"),
                     exam?.Place.ToString("000"),
                     exam?.StuffCode,
                     exam?.Number,
-                    exam == null ? string.Empty : $"{exam.AnswersCount} из {exam.QuestionsCount}");
+                    exam == null ? string.Empty : $"{exam.AnswersCount} из {exam.Question?.Length ?? 0}");
             }
 
             var btnYes = new Button { Text = "Экспортировать", DialogResult = DialogResult.Yes, Size = new Size(140, 30) };
