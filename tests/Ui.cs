@@ -7,13 +7,14 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Evvetia.KEGE.Client.Wizard;
+using Evvetia.KEGE.Client.Wizard.Dialogs;
 
 namespace Evvetia.Tests
 {
     /// <summary>
-    /// The client's screens in the tests. They run on one UI thread for the whole run, as in the
-    /// program: the steps' views are the program's single instances, and a window answers only on
-    /// the thread that made it.
+    /// The client's screens in the tests: one UI thread for all of them, as in the program (the steps' views are
+    /// the program's single instances, a window answers only on the thread that made it, and AppManager keeps the
+    /// first owner window for good); modal boxes answered, as they would block under Xvfb.
     /// </summary>
     public static class Ui
     {
@@ -92,6 +93,18 @@ namespace Evvetia.Tests
             }
         }
 
+        /// <summary>Runs the test in the program's main window, opened at the stored step as the program starts.</summary>
+        public static void InProgram(Action<WizardForm> test)
+        {
+            Run(() =>
+            {
+                if (_main != null)
+                    _main.ShowStep(WizardForm.StartupStep());
+                Application.DoEvents();
+                test(Main);
+            });
+        }
+
         /// <summary>Runs the test on the UI thread with the view shown in a form; the view outlives the form.</summary>
         public static void Shown(Control view, Action test)
         {
@@ -117,27 +130,28 @@ namespace Evvetia.Tests
         }
 
         /// <summary>
-        /// Runs the action and answers each modal box it shows (they would block under Xvfb); gives the
-        /// boxes' texts in turn (Mono keeps a message box's text in msgbox_text). A box asking for a
-        /// password or PIN gets the one given and is accepted; if it is still open once the boxes over
-        /// it are gone, it is answered like the others. The wait window is left to its work.
+        /// Runs the action and answers each modal box it shows, until the condition on the boxes' texts holds (waits
+        /// for work the action leaves running); gives the texts, each box's once (Mono keeps a message box's text in
+        /// msgbox_text). A box asking for a password or PIN gets the one given, if any, and is accepted; if it is
+        /// still open once the boxes over it are gone, it is answered like the others. The wait windows close when
+        /// their work is done.
         /// </summary>
-        public static List<string> Answering(DialogResult answer, Action action, string password = null)
+        public static List<string> Answering(Func<string, DialogResult> answer, Action action, Func<List<string>, bool> until = null, string password = null)
         {
             var shown = new List<string>();
             var seen = new List<Form>();
             var answerer = new System.Windows.Forms.Timer { Interval = 200 };
             answerer.Tick += (s, e) =>
             {
-                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name != "WaitingForm").ToList();
+                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is WaitingForm || f is VerificationForm)).ToList();
                 foreach (var box in boxes)
                 {
+                    var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text;
                     var secret = box.Controls.OfType<TextBox>().FirstOrDefault(t => t.UseSystemPasswordChar || t.PasswordChar != '\0');
                     if (!seen.Contains(box))
                     {
                         seen.Add(box);
-                        var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        shown.Add((string)text?.GetValue(box) ?? box.Text);
+                        shown.Add(text);
                         if (secret != null && password != null)
                         {
                             secret.Text = password;
@@ -146,17 +160,30 @@ namespace Evvetia.Tests
                             continue;
                         }
                     }
-                    else if (secret == null || box != boxes.Last())
+                    else if (secret != null && password != null && box != boxes.Last())
                     {
                         continue;
                     }
-                    box.DialogResult = answer;
+                    box.DialogResult = answer(text);
                 }
             };
             answerer.Start();
             action();
+            var waited = Stopwatch.StartNew();
+            while (until != null && !until(shown))
+            {
+                if (waited.Elapsed > TimeSpan.FromMinutes(2))
+                    throw new TimeoutException("Не дождались: " + string.Join(" | ", shown));
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
             answerer.Stop();
             return shown;
+        }
+
+        public static List<string> Answering(DialogResult answer, Action action, string password = null)
+        {
+            return Answering(text => answer, action, null, password);
         }
 
         public static void Press(Control view, string button)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Evvetia.Common.AutofacImpl;
@@ -32,7 +33,6 @@ namespace Evvetia.Tests
         public void RegistrationNumberWithWrongCheckDigitIsRefusedAndRightOneIsLookedUp()
         {
             // A KIM is decrypted, for another candidate's form.
-            AutofacBuilder.Get<IEvvetiaDataService>().Container.Clear();
             AutofacBuilder.Get<IEvvetiaDataService>().Container.Add(new VoiceEvvetiaItem { RegistrationNumbers = new IVoiceEvvetiaRegistration[] { new VoiceEvvetiaRegistration { RegistrationNumber = "2000000000001" } } });
             var presenter = AutofacBuilder.Get<RegistrationNumberPresenter>();
             var view = presenter.CurrentView;
@@ -46,12 +46,12 @@ namespace Evvetia.Tests
                     view.Controls.Find("tb_Number3", true).Single().Text = number.Substring(7, 6);
                 }
 
-                // The check digit of 401932807047 is 9.
-                Enter("4019328070471");
+                // The check digit of 401932807048 is 6 (a form no other test decrypts a KIM for).
+                Enter("4019328070481");
                 var refused = Ui.Answering(DialogResult.OK, () => Ui.Press(view, "btn_Start"));
                 Assert.StartsWith("Введён некорректный номер бланка регистрации.", Assert.Single(refused));
 
-                Enter("4019328070479");
+                Enter("4019328070486");
                 var lookedUp = Ui.Answering(DialogResult.OK, () => Ui.Press(view, "btn_Start"));
                 Assert.StartsWith("Введённый номер бланка регистрации не найден в базе номеров.", Assert.Single(lookedUp));
             });
