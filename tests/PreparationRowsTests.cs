@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,9 @@ using Evvetia.Kege.Datasource.Data;
 using Evvetia.KEGE.Client.Common;
 using Evvetia.KEGE.Client.Core.Loggers;
 using Evvetia.KEGE.Client.Services;
+using Evvetia.KEGE.Client.Wizard;
+using Evvetia.KEGE.Client.Wizard.Base;
+using Evvetia.KEGE.Client.Wizard.Controls;
 using Evvetia.KEGE.Client.Wizard.Dialogs;
 using Evvetia.KEGE.Client.Wizard.MVP.Presenters;
 using Evvetia.KEGE.Client.Wizard.MVP.Views;
@@ -17,8 +21,8 @@ using Xunit;
 namespace Evvetia.Tests
 {
     /// <summary>
-    /// Rows of the technical preparation: the technical (demo) KIM, the software registration and the
-    /// station passport, each from the preparation's screen through the steps it opens.
+    /// Rows of the technical preparation in the program's main window: the technical (demo) KIM, the
+    /// software registration and the station passport, each through the steps it opens.
     /// </summary>
     public class PreparationRowsTests
     {
@@ -27,48 +31,56 @@ namespace Evvetia.Tests
             ClientSession.Start();
         }
 
-        private static CheckRequirementsPresenter Preparation => AutofacBuilder.Get<CheckRequirementsPresenter>();
+        private static IWizardStep Current => WizardStepsBuilder.Instance.CurrentStep;
+
+        private static T Find<T>(IWizardStep step, string name) where T : Control
+        {
+            return (T)((Control)step.WizardControl).Controls.Find(name, true).Single();
+        }
 
         private static string Folder(string name)
         {
             return Directory.CreateDirectory(Path.Combine(ClientSession.Home, name, Guid.NewGuid().ToString("N"))).FullName;
         }
 
-        /// <summary>The working folder chosen, with the exam's dated folder in it.</summary>
-        private static void ChooseWorkingFolder(ExamInfo exam)
+        /// <summary>The station placed, its working folder chosen, and the program at the technical preparation.</summary>
+        private static ExamInfo Prepare()
         {
+            var exam = ClientSession.PlaceStation();
             exam.WorkingDir = Folder("work");
             Directory.CreateDirectory(Path.Combine(exam.WorkingDir, $"{exam.ExamDateDate:yyyy.MM.dd}"));
             Events.SaveAuditoriumInfo(exam);
+            Events.SaveCurrentWizardStep(typeof(CheckRequirementsPresenter).FullName);
+            return exam;
         }
 
         [Fact]
         public void DemoKimIsShownAndDoneMarksItsRow()
         {
-            ChooseWorkingFolder(ClientSession.PlaceStation());
+            Prepare();
 
-            Ui.Run(() =>
+            Ui.InProgram(main =>
             {
-                Ui.Show(Preparation);
-                Ui.Press(Preparation.CurrentView, "btn_showEvvetia");
-                var prepare = Assert.IsType<DemoEvvetiaPreparePresenter>(Ui.Current);
-                Assert.False(Ui.Find<Control>(prepare.CurrentView, "bt_Next").Visible);
+                Ui.Press((Control)Current.WizardControl, "btn_showEvvetia");
+                var prepare = Assert.IsType<DemoEvvetiaPreparePresenter>(Current);
+                Assert.False(Find<Control>(prepare, "bt_Next").Visible);
 
                 Ui.Press(prepare.CurrentView, "btnRetry");
-                var show = Assert.IsType<DemoEvvetiaShowPresenter>(Ui.Current);
+                var show = Assert.IsType<DemoEvvetiaShowPresenter>(Current);
                 // The embedded variant 999 is read behind a waiting window, which goes once it is shown.
-                Ui.WaitFor(() => Ui.Find<Label>(show.CurrentView, "label_EvvetiaNumber").Text.Contains("0987654345")
-                                 && !Application.OpenForms.OfType<WaitingForm>().Any(f => f.Visible));
-                Assert.Equal("0 / 3", Ui.Find<Label>(show.CurrentView, "label_AnswerCounter").Text);
+                bool Shown() => Find<Label>(show, "label_EvvetiaNumber").Text.Contains("0987654345")
+                                && !Application.OpenForms.OfType<WaitingForm>().Any(f => f.Visible);
+                Ui.Until(Shown);
+                Assert.True(Shown());
+                Assert.Equal("0 / 3", Find<Label>(show, "label_AnswerCounter").Text);
 
-                // "Завершить просмотр" (a MouseClick handler) after the pages.
-                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(Ui.Find<Control>(show.CurrentView, "button_PretermExit"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                Assert.Same(prepare, Ui.Current);
+                // "Завершить просмотр" after the pages, then "Выполнено".
+                Ui.Click(show.CurrentView, "button_PretermExit", true);
+                Assert.Same(prepare, Current);
                 Ui.Press(prepare.CurrentView, "bt_Next");
 
-                Assert.Same(Preparation, Ui.Current);
-                Assert.Equal("Выполнено", Ui.Find<Label>(Preparation.CurrentView, "lbl_EvvetiaShowStatus").Text);
+                Assert.IsType<CheckRequirementsPresenter>(Current);
+                Assert.Equal("Выполнено", Find<Label>(Current, "lbl_EvvetiaShowStatus").Text);
             });
             Assert.True(Events.GetAuditoriumInfo().TestEvvetiaShow);
         }
@@ -76,87 +88,96 @@ namespace Evvetia.Tests
         [Fact]
         public void SoftwareListFromAFileIsRegisteredAndItsRowIsDone()
         {
-            var exam = ClientSession.PlaceStation();
+            var exam = Prepare();
             var file = StationInputs.SoftwareList(Folder("list"), "Python 3.12", "PascalABC.NET 3.9");
 
-            Ui.Run(() =>
+            Ui.InProgram(main =>
             {
-                Ui.Show(Preparation);
-                Ui.Press(Preparation.CurrentView, "btnRegApps");
-                var regApps = Assert.IsType<RegAppsPresenter>(Ui.Current);
+                Ui.Press((Control)Current.WizardControl, "btnRegApps");
+                var regApps = Assert.IsType<RegAppsPresenter>(Current);
                 // The file chosen in the view's open-file dialog.
                 var download = typeof(RegAppsView).GetField("DownloadeRegisteredSowftware", BindingFlags.Instance | BindingFlags.NonPublic);
                 ((Action<string>)download.GetValue(regApps.CurrentView))(file);
-                Assert.Equal(2, Ui.Find<DataGridView>(regApps.CurrentView, "gridSoftware").Rows.Count);
+                Assert.Equal(2, Find<DataGridView>(regApps, "gridSoftware").Rows.Count);
                 Ui.Press(regApps.CurrentView, "btnRegister");
 
-                Assert.Same(Preparation, Ui.Current);
-                Assert.Equal("Регистрация стандартного ПО выполнена", Ui.Find<Label>(Preparation.CurrentView, "lblRegAppsState").Text);
+                Assert.IsType<CheckRequirementsPresenter>(Current);
+                Assert.Equal("Регистрация стандартного ПО выполнена", Find<Label>(Current, "lblRegAppsState").Text);
             });
             Assert.Equal(new[] { "PascalABC.NET", "Python" }, Events.GetRegisteredSoftware(exam.Key).Select(s => s.Name).OrderBy(n => n));
             Assert.True(Events.GetAuditoriumInfo().SoftwareRegisterd);
         }
 
         /// <summary>
-        /// Fills the passport as the technician does, the station fit or not as verdict tells, and saves it
-        /// to the one drive offered.
+        /// Fills each passport as the technician does, the station fit or not as verdict tells, and saves
+        /// it to the one drive offered; the other boxes get OK.
         /// </summary>
-        private static Func<Form, DialogResult?> FillPassport(string verdict)
+        private static Func<string, DialogResult> FillPassport(string verdict)
         {
-            return box =>
+            var filled = new HashSet<Form>();
+            return text =>
             {
-                if (box is PassportStation)
+                var passport = Application.OpenForms.OfType<PassportStation>().SingleOrDefault();
+                if (passport == null || text != passport.Text)
+                    return DialogResult.OK;
+                if (filled.Add(passport))
                 {
-                    box.BeginInvoke((Action)(() =>
+                    passport.BeginInvoke((Action)(() =>
                     {
                         foreach (var answer in new[] { "radioTechNo", "radioButton1", "rdSoftOK", verdict })
-                            Ui.Find<RadioButton>(box, answer).Checked = true;
-                        Ui.Press(box, "btnClose");
+                            ((RadioButton)passport.Controls.Find(answer, true).Single()).Checked = true;
+                        Ui.Press(passport, "btnClose");
                     }));
-                    return null;
                 }
-                return box is WaitPassportForm ? (DialogResult?)null : DialogResult.OK;
+                return DialogResult.None;
             };
+        }
+
+        /// <summary>The main window's "Далее >".</summary>
+        private static void Next(Form main)
+        {
+            main.Controls.OfType<ButtonsControl>().Single().Controls[0].Controls.OfType<Button>().Single(b => b.Text == "Далее >").PerformClick();
         }
 
         [Fact]
         public void PassportIsWrittenToTheDriveAndLetsTheStepGoOn()
         {
             // The other rows done, as the preparation's rows store them.
-            var exam = ClientSession.PlaceStation();
+            var exam = Prepare();
             var cd = Path.Combine(ClientSession.Home, "cd");
             exam.EvvetiaSourcePath = cd;
             exam.SystemDateSuccess = exam.TestEvvetiaShow = exam.SoftwareRegisterd = true;
-            ChooseWorkingFolder(exam);
+            Events.SaveAuditoriumInfo(exam);
             Events.RegisterSoftware(new RegisteredSoftware { ExamInfoId = exam.Key, Name = "Python", Version = "3.12" });
             AutofacBuilder.Get<ICertificatePackageService>().SaveCertificatePackage(StationInputs.CertificatePackage(Folder("rcoi"), 77, DateTime.Now.AddYears(1)), 77);
             if (Directory.Exists(cd))
                 Directory.Delete(cd, true);
             StationInputs.Kim(cd, ClientSession.ExamDate, 77, 25, 101, new[] { StationInputs.RegistrationNumber("401932807047") }, Guid.NewGuid().ToByteArray());
-            var kims = AutofacBuilder.Get<ICdRomUtils>().ReadEvvetia(out _, true, out _);
-            AutofacBuilder.Get<IEvvetiaValidatorService>().Validate(ref kims, true, false, true);
-            PackageManager.SavePackage(exam, kims);
             Events.CspContainerSelected = new SelectedCspContainer { RegNumber = "77-0001", SerialNumber = "01", Thumbprint = "AB" };
             Events.SetCspChecked(true);
             var drive = Path.Combine(ClientSession.Home, "usb");
             Directory.CreateDirectory(drive);
 
-            Ui.Run(() =>
+            Ui.InProgram(main =>
             {
-                Ui.Show(Preparation);
-                var view = Preparation.CurrentView;
-                Ui.WaitFor(() => Ui.Find<Button>(view, "cmdPassport").Enabled);
+                var kims = AutofacBuilder.Get<ICdRomUtils>().ReadEvvetia(out _, true, out _);
+                AutofacBuilder.Get<IEvvetiaValidatorService>().Validate(ref kims, true, false, true);
+                PackageManager.SavePackage(exam, kims);
+                var passport = Find<Button>(Current, "cmdPassport");
+                Ui.Until(() => passport.Enabled);
 
                 // The station found unfit ("Нет"): the row is not done and Next is refused.
-                Ui.Answering(FillPassport("rbNo"), () => Ui.Press(view, "cmdPassport"));
-                Assert.Equal("Не выполнено", Ui.Find<Label>(view, "lb_Passport").Text);
-                Assert.StartsWith("Не все обязательные действия", Ui.Answering(DialogResult.OK, () => Assert.False(Preparation.TryToNext())).Single());
+                Ui.Answering(FillPassport("rbNo"), () => passport.PerformClick());
+                Assert.Equal("Не выполнено", Find<Label>(Current, "lb_Passport").Text);
+                Assert.StartsWith("Не все обязательные действия", Ui.Answering(DialogResult.OK, () => Next(main)).Single());
+                Assert.IsType<CheckRequirementsPresenter>(Current);
 
-                // Filled again, fit: written over the first, the row done and Next allowed.
-                var shown = Ui.Answering(FillPassport("rdOK"), () => Ui.Press(view, "cmdPassport"));
+                // Filled again, fit: written over the first, the row done and Next goes on to the key.
+                var shown = Ui.Answering(FillPassport("rdOK"), () => passport.PerformClick());
                 Assert.Contains("Акт для передачи на федеральный портал успешно сохранен.", shown);
-                Assert.Equal("Выполнено", Ui.Find<Label>(view, "lb_Passport").Text);
-                Assert.Empty(Ui.Answering(DialogResult.OK, () => Assert.True(Preparation.TryToNext())));
+                Assert.Equal("Выполнено", Find<Label>(Current, "lb_Passport").Text);
+                Assert.Empty(Ui.Answering(DialogResult.OK, () => Next(main)));
+                Assert.IsType<KeyUploadPresenter>(Current);
             });
             Assert.Equal(AnswerState.Ok, Events.GetAuditoriumInfo().StatePassport);
             var written = Path.Combine(drive, "PPE_Export_EGE", Events.GetNameFolder());

@@ -3,56 +3,72 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard;
-using Evvetia.KEGE.Client.Wizard.Base;
-using Xunit;
+using Evvetia.KEGE.Client.Wizard.Dialogs;
 
 namespace Evvetia.Tests
 {
     /// <summary>
-    /// The client's window in the tests: one UI thread and one window, in which the steps a presenter
-    /// switches to are shown as WizardForm.ShowStep shows them. While a test runs, the window is the
-    /// application's owner window (AppManager marshals to it), as the main window is in the program.
-    /// Between tests the window is hidden, so that it does not paint beside other tests' windows.
+    /// The client's screens in the tests: one UI thread for all of them, as in the program (the steps' views are
+    /// the program's single instances, a window answers only on the thread that made it, and AppManager keeps the
+    /// first owner window for good); modal boxes answered, as they would block under Xvfb.
     /// </summary>
     public static class Ui
     {
-        private static readonly Form Window;
+        private static readonly Control UiThread;
 
-        /// <summary>The step shown last.</summary>
-        public static IWizardStep Current { get; private set; }
+        private static WizardForm _main;
 
         static Ui()
         {
             var ready = new ManualResetEventSlim();
-            Form window = null;
+            Control marshal = null;
+            // The workers report back to the UI thread through its synchronization context. Mono's
+            // WinForms context posts to the thread that first made a control in the process, which
+            // may be another test's; so this thread has its own.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             var thread = new Thread(() =>
             {
-                window = new Form { Width = 1280, Height = 1024 };
-                window.Handle.ToString();
+                marshal = new Control();
+                marshal.CreateControl();
+                SynchronizationContext.SetSynchronizationContext(new UiContext(marshal));
                 ready.Set();
                 Application.Run();
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
-            Window = window;
+            UiThread = marshal;
         }
 
-        /// <summary>Runs the test on the UI thread, the window following the steps' switches meanwhile.</summary>
-        public static void Run(Action test)
+        private class UiContext : SynchronizationContext
+        {
+            private readonly Control _thread;
+
+            public UiContext(Control thread)
+            {
+                _thread = thread;
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => _thread.BeginInvoke(d, state);
+
+            public override void Send(SendOrPostCallback d, object state) => _thread.Invoke(d, state);
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+
+        /// <summary>Runs the action on the UI thread; its exception is thrown here.</summary>
+        public static void Run(Action action)
         {
             ExceptionDispatchInfo error = null;
-            Window.Invoke((Action)(() =>
+            UiThread.Invoke((Action)(() =>
             {
                 try
                 {
-                    InWindow(test);
+                    action();
                 }
                 catch (Exception e)
                 {
@@ -62,67 +78,112 @@ namespace Evvetia.Tests
             error?.Throw();
         }
 
-        private static void InWindow(Action test)
+        /// <summary>The program's main window, made and shown once (call it on the UI thread).</summary>
+        public static WizardForm Main
         {
-            // AppManager keeps the owner it found first; Mono's WindowsFormsSynchronizationContext
-            // posts every thread's work (BackgroundWorker's completion) to the one control it made
-            // first, maybe on a test's thread ended since. Both are this window for the test's time.
-            RuntimeHelpers.RunClassConstructor(typeof(AppManager).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
-            var owner = typeof(AppManager).GetField("OwnerForm", BindingFlags.NonPublic | BindingFlags.Static);
-            var marshal = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-            var previous = new[] { owner.GetValue(null), marshal.GetValue(null) };
-            owner.SetValue(null, Window);
-            marshal.SetValue(null, Window);
-            var steps = WizardStepsBuilder.Instance.WizardSteps;
-            foreach (var step in steps)
-                step.OnSwitchToStep += Show;
-            Window.Show();
-            try
+            get
             {
-                test();
+                if (_main == null)
+                {
+                    _main = new WizardForm { WindowState = FormWindowState.Normal, Width = 1280, Height = 1024 };
+                    _main.Show();
+                    Application.DoEvents();
+                }
+                return _main;
+            }
+        }
+
+        /// <summary>Runs the test in the program's main window, opened at the stored step as the program starts.</summary>
+        public static void InProgram(Action<WizardForm> test)
+        {
+            Run(() =>
+            {
+                if (_main != null)
+                    _main.ShowStep(WizardForm.StartupStep());
                 Application.DoEvents();
-            }
-            finally
-            {
-                Window.Hide();
-                foreach (var step in steps)
-                    step.OnSwitchToStep -= Show;
-                owner.SetValue(null, previous[0]);
-                marshal.SetValue(null, previous[1]);
-            }
+                test(Main);
+            });
         }
 
-        /// <summary>Shows the step as the main window does: its view fills the window, then DisplayStep.</summary>
-        public static void Show(IWizardStep step)
+        /// <summary>Runs the test on the UI thread with the view shown in a form; the view outlives the form.</summary>
+        public static void Shown(Control view, Action test)
         {
-            if (Current != null && Current != step)
-                Current.WizardControl.Visible = false;
-            Current = WizardStepsBuilder.Instance.CurrentStep = step;
-            var view = (Control)step.WizardControl;
-            view.Dock = DockStyle.Fill;
-            if (view.Parent != Window)
-                Window.Controls.Add(view);
-            view.Visible = true;
-            view.BringToFront();
-            step.DisplayStep();
+            Run(() =>
+            {
+                using (var form = new Form { Width = 1280, Height = 1024 })
+                {
+                    view.Dock = DockStyle.Fill;
+                    view.Visible = true;
+                    form.Controls.Add(view);
+                    form.Show();
+                    Application.DoEvents();
+                    try
+                    {
+                        test();
+                    }
+                    finally
+                    {
+                        form.Controls.Remove(view);
+                    }
+                }
+            });
         }
 
-        /// <summary>Lets the UI thread run until the condition holds (at most 30 s).</summary>
-        public static void WaitFor(Func<bool> condition)
+        /// <summary>
+        /// Runs the action and answers each modal box it shows, until the condition on the boxes' texts holds (waits
+        /// for work the action leaves running); gives the texts, each box's once (Mono keeps a message box's text in
+        /// msgbox_text). A box asking for a password or PIN gets the one given, if any, and is accepted; if it is
+        /// still open once the boxes over it are gone, it is answered like the others. The wait windows close when
+        /// their work is done.
+        /// </summary>
+        public static List<string> Answering(Func<string, DialogResult> answer, Action action, Func<List<string>, bool> until = null, string password = null)
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(30))
+            var shown = new List<string>();
+            var seen = new List<Form>();
+            var answerer = new System.Windows.Forms.Timer { Interval = 200 };
+            answerer.Tick += (s, e) =>
             {
+                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is WaitingForm || f is VerificationForm || f is WaitPassportForm)).ToList();
+                foreach (var box in boxes)
+                {
+                    var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text;
+                    var secret = box.Controls.OfType<TextBox>().FirstOrDefault(t => t.UseSystemPasswordChar || t.PasswordChar != '\0');
+                    if (!seen.Contains(box))
+                    {
+                        seen.Add(box);
+                        shown.Add(text);
+                        if (secret != null && password != null)
+                        {
+                            secret.Text = password;
+                            // After this tick: a wrong password opens a box, which the next ticks answer.
+                            box.BeginInvoke((Action)box.AcceptButton.PerformClick);
+                            continue;
+                        }
+                    }
+                    else if (secret != null && password != null && box != boxes.Last())
+                    {
+                        continue;
+                    }
+                    box.DialogResult = answer(text);
+                }
+            };
+            answerer.Start();
+            action();
+            var waited = Stopwatch.StartNew();
+            while (until != null && !until(shown))
+            {
+                if (waited.Elapsed > TimeSpan.FromMinutes(2))
+                    throw new TimeoutException("Не дождались: " + string.Join(" | ", shown));
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            Assert.True(condition());
+            answerer.Stop();
+            return shown;
         }
 
-        public static T Find<T>(Control view, string name) where T : Control
+        public static List<string> Answering(DialogResult answer, Action action, string password = null)
         {
-            return (T)view.Controls.Find(name, true).Single();
+            return Answering(text => answer, action, null, password);
         }
 
         public static void Press(Control view, string button)
@@ -130,41 +191,32 @@ namespace Evvetia.Tests
             ((IButtonControl)view.Controls.Find(button, true).Single()).PerformClick();
         }
 
-        /// <summary>
-        /// Runs the action and answers each modal window it shows (they would block under Xvfb):
-        /// answer gives its result (set until it closes), or null to leave it open; gives the windows'
-        /// texts (Mono keeps a message box's text in msgbox_text).
-        /// </summary>
-        public static List<string> Answering(Func<Form, DialogResult?> answer, Action action)
+        /// <summary>Clicks a control that has no PerformClick (a label, a link), or that acts on the mouse click only.</summary>
+        public static void Click(Control view, string control, bool mouse = false)
         {
-            var shown = new List<string>();
-            var answers = new Dictionary<Form, DialogResult?>();
-            var answerer = new System.Windows.Forms.Timer { Interval = 200 };
-            answerer.Tick += (s, e) =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    if (!answers.ContainsKey(box))
-                    {
-                        var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        shown.Add((string)text?.GetValue(box) ?? box.Text);
-                        answers[box] = answer(box);
-                    }
-                    if (answers[box].HasValue)
-                    {
-                        box.DialogResult = answers[box].Value;
-                    }
-                }
-            };
-            answerer.Start();
-            action();
-            answerer.Stop();
-            return shown;
+            Click(view.Controls.Find(control, true).Single(), mouse);
         }
 
-        public static List<string> Answering(DialogResult answer, Action action)
+        public static void Click(Control target, bool mouse = false)
         {
-            return Answering(box => answer, action);
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            if (target is LinkLabel link)
+                typeof(LinkLabel).GetMethod("OnLinkClicked", flags).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            else if (mouse)
+                typeof(Control).GetMethod("OnMouseClick", flags).Invoke(target, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            else
+                typeof(Control).GetMethod("OnClick", flags).Invoke(target, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Lets the UI thread work until the condition holds (at most 20 s).</summary>
+        public static void Until(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
     }
 }

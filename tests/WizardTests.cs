@@ -1,7 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using Evvetia.Common.AutofacImpl;
 using Evvetia.Entities.Entity;
@@ -30,44 +29,15 @@ namespace Evvetia.Tests
             _exam.ActivationCode = "2565";
         }
 
-        /// <summary>Runs the test on a UI thread with the view shown in a form.</summary>
-        private static void Shown(Control view, Action test)
-        {
-            ExceptionDispatchInfo error = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    using (var form = new Form { Width = 1280, Height = 1024 })
-                    {
-                        view.Dock = DockStyle.Fill;
-                        form.Controls.Add(view);
-                        form.Show();
-                        Application.DoEvents();
-                        test();
-                    }
-                }
-                catch (Exception e)
-                {
-                    error = ExceptionDispatchInfo.Capture(e);
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            error?.Throw();
-        }
-
         [Fact]
         public void RegistrationNumberWithWrongCheckDigitIsRefusedAndRightOneIsLookedUp()
         {
-            // A KIM is decrypted, for another candidate's form (the only one: other tests decrypt theirs).
-            AutofacBuilder.Get<IEvvetiaDataService>().Container.Clear();
+            // A KIM is decrypted, for another candidate's form.
             AutofacBuilder.Get<IEvvetiaDataService>().Container.Add(new VoiceEvvetiaItem { RegistrationNumbers = new IVoiceEvvetiaRegistration[] { new VoiceEvvetiaRegistration { RegistrationNumber = "2000000000001" } } });
             var presenter = AutofacBuilder.Get<RegistrationNumberPresenter>();
             var view = presenter.CurrentView;
 
-            Shown(view, () =>
+            Ui.Shown(view, () =>
             {
                 void Enter(string number)
                 {
@@ -76,12 +46,12 @@ namespace Evvetia.Tests
                     view.Controls.Find("tb_Number3", true).Single().Text = number.Substring(7, 6);
                 }
 
-                // The check digit of 401932807047 is 9.
-                Enter("4019328070471");
+                // The check digit of 401932807048 is 6 (a form no other test decrypts a KIM for).
+                Enter("4019328070481");
                 var refused = Ui.Answering(DialogResult.OK, () => Ui.Press(view, "btn_Start"));
                 Assert.StartsWith("Введён некорректный номер бланка регистрации.", Assert.Single(refused));
 
-                Enter("4019328070479");
+                Enter("4019328070486");
                 var lookedUp = Ui.Answering(DialogResult.OK, () => Ui.Press(view, "btn_Start"));
                 Assert.StartsWith("Введённый номер бланка регистрации не найден в базе номеров.", Assert.Single(lookedUp));
             });
@@ -103,7 +73,7 @@ namespace Evvetia.Tests
             var raised = 0;
             viewInterface.GetEvent(eventName).AddEventHandler(view, (Action)(() => raised++));
 
-            Shown(view, () =>
+            Ui.Shown(view, () =>
             {
                 var code = view.Controls.Find("tbCode", true).SingleOrDefault();
                 if (code != null)
