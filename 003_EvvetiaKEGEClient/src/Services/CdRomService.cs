@@ -45,12 +45,7 @@ namespace Evvetia.KEGE.Client.Services
 
         public static List<string> GetUsbFlash()
         {
-            return
-                DriveInfo.GetDrives()
-                    .Where(x => x.DriveType == DriveType.Removable)
-                    .Where(x => x.IsReady)
-                    .Select(x => x.Name.Replace("\\", ""))
-                    .ToList();
+            return RemovableDriveList.Get();
         }
 
         /// <summary>

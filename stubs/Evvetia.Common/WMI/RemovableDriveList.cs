@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace Evvetia.Common.WMI
 {
-    internal static class RemovableDriveList
+    public static class RemovableDriveList
     {
         /// <summary>Root paths of the removable drives present now.</summary>
         public static List<string> Get()

@@ -2,8 +2,10 @@
 // metadata of a package in the stand-in's format (told in PackageArchive.cs).
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Evvetia.Common.AutofacImpl;
+using Evvetia.Extension;
 
 namespace Evvetia.Creator.FullPackages
 {
@@ -13,7 +15,14 @@ namespace Evvetia.Creator.FullPackages
         {
             try
             {
-                return PackageArchive.ReadMetadata<FullPackageMetadata>(ZipContent.Read(stream), validator.IgnoreHash);
+                var files = ZipContent.Read(stream);
+                var metadata = PackageArchive.ReadMetadata<FullPackageMetadata>(files, validator.IgnoreHash);
+                if (metadata != null)
+                {
+                    metadata.Md5Hash = files[PackageArchive.MetadataFile].GetMd5Hash();
+                    metadata.PackageCount = PackageArchive.Content(files).Count();
+                }
+                return metadata;
             }
             catch (Exception e) when (e is InvalidDataException || e is XmlException || e is FormatException || e is ArgumentNullException)
             {
