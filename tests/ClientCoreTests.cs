@@ -55,7 +55,7 @@ namespace Evvetia.Tests
             exam.ActivationCode = activation.GenerateActivationCode();
             Assert.Equal("2565", exam.ActivationCode); // 1503 ^ 5512 = 4183; 4183 * 29 + 1258 = 122565
 
-            activation.StoreActivationCode(Home);
+            Ui.Run(() => activation.StoreActivationCode(Home)); // drawn on the UI thread, as the step does
             using (var image = Image.FromFile(Path.Combine(Home, "activationcode_77_0012_0012_003_25_2027-03-15.png")))
                 Assert.Equal(ImageFormat.Png, image.RawFormat);
         }

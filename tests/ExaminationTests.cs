@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using Evvetia.Integrations;
 using Evvetia.Integrations.Enums;
@@ -62,36 +60,24 @@ namespace Evvetia.Tests
             }
         }
 
-        /// <summary>Runs the test on a UI thread with the control shown and the variant loaded.</summary>
+        /// <summary>Runs the test on the tests' UI thread with the control shown and the variant loaded.</summary>
         private static void WithControl(Action<ExaminationControl, Variant, List<AnswerEventArgs>> test)
         {
-            ExceptionDispatchInfo error = null;
-            var thread = new Thread(() =>
+            Ui.Run(() =>
             {
-                try
+                using (var form = new Form { Width = 1280, Height = 1024 })
                 {
-                    using (var form = new Form { Width = 1280, Height = 1024 })
-                    {
-                        var control = new ExaminationControl { Dock = DockStyle.Fill };
-                        form.Controls.Add(control);
-                        form.Show();
-                        var variant = new Variant();
-                        var answers = new List<AnswerEventArgs>();
-                        control.OnAnswerComitted += answers.Add;
-                        control.InitView(variant, 0);
-                        Application.DoEvents();
-                        test(control, variant, answers);
-                    }
-                }
-                catch (Exception e)
-                {
-                    error = ExceptionDispatchInfo.Capture(e);
+                    var control = new ExaminationControl { Dock = DockStyle.Fill };
+                    form.Controls.Add(control);
+                    form.Show();
+                    var variant = new Variant();
+                    var answers = new List<AnswerEventArgs>();
+                    control.OnAnswerComitted += answers.Add;
+                    control.InitView(variant, 0);
+                    Application.DoEvents();
+                    test(control, variant, answers);
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            error?.Throw();
         }
 
         private static T Find<T>(Control control, string name) where T : Control
