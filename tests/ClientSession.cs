@@ -11,7 +11,7 @@ namespace Evvetia.Tests
 {
     /// <summary>
     /// The client's session for its tests: a home folder, the store, the services in the program's own container
-    /// behind AutofacBuilder, and the exam of 15.03.2027 (subject 25) in the schedule.
+    /// behind AutofacBuilder, and the exam of 15.03.2027 (subject 25, stage 2, region 77) in the schedule.
     /// </summary>
     public static class ClientSession
     {
@@ -33,6 +33,8 @@ namespace Evvetia.Tests
             Start();
             Datasource.Save(new Subject(25, "Информатика"));
             Datasource.Save(new Exam(2, 25, 1, ExamDate, null));
+            Datasource.Save(new Region(77, "Москва"));
+            Datasource.Save(new Wave(2, "Основной период"));
         }
 
         /// <summary>Makes this session current again: the store's tests set HOME and the store's instance to their own.</summary>

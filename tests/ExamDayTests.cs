@@ -44,8 +44,6 @@ namespace Evvetia.Tests
             // As in a new run of the program: no candidate's record at hand (and below: no variant on
             // the exam screen, whose clock stands still).
             typeof(Events).GetField("_currentEvvetia", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            // The station's region, as the schedule import stores it.
-            Store.Save(new Region(77, "Москва"));
             var cd = Path.Combine(ClientSession.Home, "cd");
             if (Directory.Exists(cd))
                 Directory.Delete(cd, true);

@@ -133,20 +133,37 @@ namespace Evvetia.Tests
         /// Runs the action and answers each modal box it shows, until the condition on the boxes' texts holds (waits
         /// for work the action leaves running); gives the texts, each box's once (Mono keeps a message box's text in
         /// msgbox_text). A box asking for a password or PIN gets the one given, if any, and is accepted; if it is
-        /// still open once the boxes over it are gone, it is answered like the others. The wait windows close when
-        /// their work is done.
+        /// still open once the boxes over it are gone, it is answered like the others. A file or folder dialog
+        /// chooses the path; any other window goes to <paramref name="window"/>, if given, until it tells that it
+        /// is done with it. The wait windows close when their work is done.
         /// </summary>
-        public static List<string> Answering(Func<string, DialogResult> answer, Action action, Func<List<string>, bool> until = null, string password = null)
+        public static List<string> Answering(Func<string, DialogResult> answer, Action action, Func<List<string>, bool> until = null, string password = null, string path = null, Func<Form, bool> window = null)
         {
             var shown = new List<string>();
             var seen = new List<Form>();
+            var handed = new HashSet<Form>();
             var answerer = new System.Windows.Forms.Timer { Interval = 200 };
             answerer.Tick += (s, e) =>
             {
                 var boxes = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is WaitingForm || f is VerificationForm || f is WaitPassportForm)).ToList();
-                foreach (var box in boxes)
+                foreach (var box in boxes.Where(b => !handed.Contains(b)))
                 {
-                    var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text;
+                    var message = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    var dialog = box.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as CommonDialog;
+                    if (dialog != null || message == null && window != null)
+                    {
+                        handed.Add(box);
+                        // Posted, so that a box the window opens meets a running answerer.
+                        box.BeginInvoke((Action)(() =>
+                        {
+                            if (dialog != null)
+                                Choose(box, dialog, path);
+                            else if (!window(box))
+                                handed.Remove(box);
+                        }));
+                        continue;
+                    }
+                    var text = (string)message?.GetValue(box) ?? box.Text;
                     var secret = box.Controls.OfType<TextBox>().FirstOrDefault(t => t.UseSystemPasswordChar || t.PasswordChar != '\0');
                     if (!seen.Contains(box))
                     {
@@ -181,14 +198,40 @@ namespace Evvetia.Tests
             return shown;
         }
 
-        public static List<string> Answering(DialogResult answer, Action action, string password = null)
+        public static List<string> Answering(DialogResult answer, Action action, string password = null, string path = null, Func<Form, bool> window = null)
         {
-            return Answering(text => answer, action, null, password);
+            return Answering(text => answer, action, null, password, path, window);
         }
 
+        /// <summary>Chooses the path in Mono's file or folder dialog and confirms it.</summary>
+        private static void Choose(Form window, CommonDialog dialog, string path)
+        {
+            if (dialog is FolderBrowserDialog folder)
+            {
+                folder.SelectedPath = path;
+                window.DialogResult = DialogResult.OK;
+                return;
+            }
+            const BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(dialog)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(dialog)).PerformClick();
+        }
+
+        /// <summary>Texts of the labels inside the control.</summary>
+        public static IEnumerable<string> Texts(Control control)
+        {
+            return All(control).OfType<Label>().Select(l => l.Text);
+        }
+
+        /// <summary>Presses the button of that name, or else of that text.</summary>
         public static void Press(Control view, string button)
         {
-            ((IButtonControl)view.Controls.Find(button, true).Single()).PerformClick();
+            ((IButtonControl)(view.Controls.Find(button, true).SingleOrDefault() ?? All(view).Single(c => c.Text == button))).PerformClick();
+        }
+
+        private static IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         /// <summary>Clicks a control that has no PerformClick (a label, a link), or that acts on the mouse click only.</summary>
