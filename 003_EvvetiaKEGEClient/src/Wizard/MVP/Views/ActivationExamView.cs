@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
@@ -13,13 +12,9 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
     /// </summary>
     public class ActivationExamView : WizardViewBase, IActivationExam
     {
-        private Label lblTitle;
         private Label lblEvvetia;
         private Label lblTasks;
-        private Label lblCode;
         private TextBox tbCode;
-        private Button btnPrev;
-        private Button btnStart;
 
         public event Action OnStart = () => { };
         public event Action OnPrev = () => { };
@@ -58,86 +53,15 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
 
         private void InitializeComponent()
         {
-            lblTitle = new Label();
-            lblEvvetia = new Label();
-            lblTasks = new Label();
-            lblCode = new Label();
-            tbCode = new TextBox();
-            btnPrev = new Button();
-            btnStart = new Button();
             SuspendLayout();
-            // 
-            // lblTitle
-            // 
-            lblTitle.Font = new Font("Tahoma", 16F, FontStyle.Bold, GraphicsUnit.Point, 204);
-            lblTitle.ForeColor = Color.FromArgb(34, 53, 91);
-            lblTitle.Location = new Point(40, 40);
-            lblTitle.Name = "lblTitle";
-            lblTitle.Size = new Size(820, 40);
-            lblTitle.Text = "Активация экзамена";
-            // 
-            // lblEvvetia
-            // 
-            lblEvvetia.Font = new Font("Tahoma", 14F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            lblEvvetia.Location = new Point(40, 100);
-            lblEvvetia.Name = "lblEvvetia";
-            lblEvvetia.Size = new Size(820, 30);
-            // 
-            // lblTasks
-            // 
-            lblTasks.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            lblTasks.Location = new Point(40, 140);
-            lblTasks.Name = "lblTasks";
-            lblTasks.Size = new Size(820, 25);
-            // 
-            // lblCode
-            // 
-            lblCode.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            lblCode.Location = new Point(40, 190);
-            lblCode.Name = "lblCode";
-            lblCode.Size = new Size(820, 25);
-            lblCode.Text = "Введите код активации экзамена, который сообщит организатор в аудитории:";
-            // 
-            // tbCode
-            // 
-            tbCode.Font = new Font("Tahoma", 16F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            tbCode.Location = new Point(40, 220);
-            tbCode.MaxLength = 4;
-            tbCode.Name = "tbCode";
-            tbCode.Size = new Size(120, 33);
-            // 
-            // btnPrev
-            // 
-            btnPrev.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnPrev.Location = new Point(40, 280);
-            btnPrev.Name = "btnPrev";
-            btnPrev.Size = new Size(200, 40);
-            btnPrev.Text = "< Назад";
-            btnPrev.UseVisualStyleBackColor = true;
-            btnPrev.Click += btnPrev_Click;
-            // 
-            // btnStart
-            // 
-            btnStart.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnStart.Location = new Point(260, 280);
-            btnStart.Name = "btnStart";
-            btnStart.Size = new Size(200, 40);
-            btnStart.Text = "Начать экзамен";
-            btnStart.UseVisualStyleBackColor = true;
-            btnStart.Click += btnStart_Click;
-            // 
-            // ActivationExamView
-            // 
-            BackColor = Color.FromArgb(242, 242, 242);
-            Controls.Add(lblTitle);
-            Controls.Add(lblEvvetia);
-            Controls.Add(lblTasks);
-            Controls.Add(lblCode);
-            Controls.Add(tbCode);
-            Controls.Add(btnPrev);
-            Controls.Add(btnStart);
-            Name = "ActivationExamView";
-            Size = new Size(900, 600);
+            ViewLayout.Page(this, "ActivationExamView", "Активация экзамена");
+            lblEvvetia = ViewLayout.Place(this, new Label(), "lblEvvetia", 40, 100, 820, 30, 14F);
+            lblTasks = ViewLayout.Place(this, new Label(), "lblTasks", 40, 140, 820, 25, 11F);
+            ViewLayout.Place(this, new Label(), "lblCode", 40, 190, 820, 25, 11F,
+                "Введите код активации экзамена, который сообщит организатор в аудитории:");
+            tbCode = ViewLayout.Place(this, new TextBox { MaxLength = 4 }, "tbCode", 40, 220, 120, 33, 16F);
+            ViewLayout.AddButton(this, "btnPrev", "< Назад", 40, 280, btnPrev_Click);
+            ViewLayout.AddButton(this, "btnStart", "Начать экзамен", 260, 280, btnStart_Click);
             ResumeLayout(false);
             PerformLayout();
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
@@ -13,12 +12,9 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
     /// </summary>
     public class VerifideSelectedEvvetiaView : WizardViewBase, IVerifideSelectedEvvetiaView
     {
-        private Label lblTitle;
         private Label lblRegistrationNumber;
         private Label lblEvvetiaNumber;
         private CheckBox chkVerified;
-        private Button btnPrev;
-        private Button btnNext;
 
         public event Action OnAllOk = () => { };
         public event Action OnPrev = () => { };
@@ -64,76 +60,14 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
 
         private void InitializeComponent()
         {
-            lblTitle = new Label();
-            lblRegistrationNumber = new Label();
-            lblEvvetiaNumber = new Label();
-            chkVerified = new CheckBox();
-            btnPrev = new Button();
-            btnNext = new Button();
             SuspendLayout();
-            // 
-            // lblTitle
-            // 
-            lblTitle.Font = new Font("Tahoma", 16F, FontStyle.Bold, GraphicsUnit.Point, 204);
-            lblTitle.ForeColor = Color.FromArgb(34, 53, 91);
-            lblTitle.Location = new Point(40, 40);
-            lblTitle.Name = "lblTitle";
-            lblTitle.Size = new Size(820, 40);
-            lblTitle.Text = "Сверьте номер бланка регистрации и номер КИМ";
-            // 
-            // lblRegistrationNumber
-            // 
-            lblRegistrationNumber.Font = new Font("Tahoma", 14F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            lblRegistrationNumber.Location = new Point(40, 110);
-            lblRegistrationNumber.Name = "lblRegistrationNumber";
-            lblRegistrationNumber.Size = new Size(820, 30);
-            // 
-            // lblEvvetiaNumber
-            // 
-            lblEvvetiaNumber.Font = new Font("Tahoma", 14F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            lblEvvetiaNumber.Location = new Point(40, 150);
-            lblEvvetiaNumber.Name = "lblEvvetiaNumber";
-            lblEvvetiaNumber.Size = new Size(820, 30);
-            // 
-            // chkVerified
-            // 
-            chkVerified.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            chkVerified.Location = new Point(40, 210);
-            chkVerified.Name = "chkVerified";
-            chkVerified.Size = new Size(820, 30);
-            chkVerified.Text = "Номер бланка регистрации и номер КИМ сверены";
-            // 
-            // btnPrev
-            // 
-            btnPrev.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnPrev.Location = new Point(40, 270);
-            btnPrev.Name = "btnPrev";
-            btnPrev.Size = new Size(200, 40);
-            btnPrev.Text = "< Назад";
-            btnPrev.UseVisualStyleBackColor = true;
-            btnPrev.Click += btnPrev_Click;
-            // 
-            // btnNext
-            // 
-            btnNext.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnNext.Location = new Point(260, 270);
-            btnNext.Name = "btnNext";
-            btnNext.Size = new Size(200, 40);
-            btnNext.Text = "Продолжить";
-            btnNext.UseVisualStyleBackColor = true;
-            btnNext.Click += btnNext_Click;
-            // 
-            // VerifideSelectedEvvetiaView
-            // 
-            BackColor = Color.FromArgb(242, 242, 242);
-            Controls.Add(lblTitle);
-            Controls.Add(lblRegistrationNumber);
-            Controls.Add(lblEvvetiaNumber);
-            Controls.Add(chkVerified);
-            Controls.Add(btnPrev);
-            Controls.Add(btnNext);
-            Name = "VerifideSelectedEvvetiaView";
-            Size = new Size(900, 600);
+            ViewLayout.Page(this, "VerifideSelectedEvvetiaView", "Сверьте номер бланка регистрации и номер КИМ");
+            lblRegistrationNumber = ViewLayout.Place(this, new Label(), "lblRegistrationNumber", 40, 110, 820, 30, 14F);
+            lblEvvetiaNumber = ViewLayout.Place(this, new Label(), "lblEvvetiaNumber", 40, 150, 820, 30, 14F);
+            chkVerified = ViewLayout.Place(this, new CheckBox(), "chkVerified", 40, 210, 820, 30, 11F,
+                "Номер бланка регистрации и номер КИМ сверены");
+            ViewLayout.AddButton(this, "btnPrev", "< Назад", 40, 270, btnPrev_Click);
+            ViewLayout.AddButton(this, "btnNext", "Продолжить", 260, 270, btnNext_Click);
             ResumeLayout(false);
         }
     }
