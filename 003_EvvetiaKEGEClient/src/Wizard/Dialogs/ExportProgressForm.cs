@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -13,29 +12,8 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
     {
         public ExportProgressForm()
         {
-            Text = "Сохранение ответов";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            ControlBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ShowInTaskbar = false;
-            TopMost = true;
-            ClientSize = new Size(420, 100);
-            Font = new Font("Tahoma", 10F, FontStyle.Regular, GraphicsUnit.Point, 204);
-
-            var lblMessage = new Label
-            {
-                Text = "Подождите, идет сохранение ответов...",
-                Location = new Point(20, 20),
-                Size = new Size(380, 22)
-            };
-            var progress = new ProgressBar
-            {
-                Style = ProgressBarStyle.Marquee,
-                Location = new Point(20, 55),
-                Size = new Size(380, 18)
-            };
-            Controls.Add(lblMessage);
-            Controls.Add(progress);
+            DialogLayout.Frame(this, "Сохранение ответов", 420, 100, true, 10F);
+            DialogLayout.Progress(this, "Подождите, идет сохранение ответов...");
         }
 
         public void Show(IWin32Window owner, Func<Task> work)

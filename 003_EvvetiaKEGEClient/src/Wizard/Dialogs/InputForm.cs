@@ -22,48 +22,15 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
         {
             _password = password;
 
-            Text = "Авторизация";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            TopMost = true;
-            ClientSize = new Size(380, 140);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-
-            var lblPassword = new Label
+            DialogLayout.Frame(this, "Авторизация", 380, 140, true);
+            Controls.Add(new Label
             {
                 Text = "Введите пароль технического специалиста:",
                 Location = new Point(20, 20),
                 AutoSize = true
-            };
-            _tbPassword = new TextBox
-            {
-                UseSystemPasswordChar = true,
-                Location = new Point(20, 45),
-                Size = new Size(340, 22)
-            };
-            var btnOk = new Button
-            {
-                Text = "OK",
-                Location = new Point(150, 95),
-                Size = new Size(100, 30)
-            };
-            btnOk.Click += (s, e) => CheckPassword();
-            var btnCancel = new Button
-            {
-                Text = "Отмена",
-                DialogResult = DialogResult.Cancel,
-                Location = new Point(260, 95),
-                Size = new Size(100, 30)
-            };
-            Controls.Add(lblPassword);
-            Controls.Add(_tbPassword);
-            Controls.Add(btnOk);
-            Controls.Add(btnCancel);
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            });
+            _tbPassword = DialogLayout.PasswordBox(this, 45, 340);
+            DialogLayout.OkCancel(this, "OK", 100, 260, 95).Click += (s, e) => CheckPassword();
         }
 
         public bool IsSuccess { get; private set; }
@@ -87,17 +54,10 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         private void CheckPassword()
         {
-            if (string.Equals(_tbPassword.Text, _password()))
+            if (DialogLayout.IsPassword(this, _tbPassword, _password()))
             {
                 IsSuccess = true;
                 DialogResult = DialogResult.OK;
-            }
-            else
-            {
-                MessageBox.Show(this, "Введен неверный пароль!", "Ввод пароля технического специалиста",
-                    MessageBoxButtons.OK, MessageBoxIcon.Error);
-                _tbPassword.SelectAll();
-                _tbPassword.Focus();
             }
         }
     }

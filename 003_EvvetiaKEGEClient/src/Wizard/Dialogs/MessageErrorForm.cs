@@ -11,16 +11,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
     {
         public MessageErrorForm(DataError dataError)
         {
-            Text = dataError.Title;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(640, 420);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            Padding = new Padding(12);
-
+            DialogLayout.Frame(this, dataError.Title, 640, 420, false);
             var lblRedText = new Label
             {
                 Text = dataError.RedText,
@@ -36,28 +27,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 Height = 40,
                 Font = new Font("Tahoma", 9F, FontStyle.Bold, GraphicsUnit.Point, 204)
             };
-            var tbText = new TextBox
-            {
-                Text = dataError.Text,
-                Multiline = true,
-                ReadOnly = true,
-                ScrollBars = ScrollBars.Vertical,
-                Dock = DockStyle.Fill,
-                BackColor = Color.White
-            };
-            var btnClose = new Button
-            {
-                Text = "Закрыть",
-                DialogResult = DialogResult.OK,
-                Dock = DockStyle.Bottom,
-                Height = 30
-            };
-            Controls.Add(tbText);
-            Controls.Add(lblHeader);
-            Controls.Add(lblRedText);
-            Controls.Add(btnClose);
-            AcceptButton = btnClose;
-            CancelButton = btnClose;
+            DialogLayout.Closing(this, DialogLayout.ReadOnlyText(dataError.Text), lblHeader, lblRedText);
         }
     }
 }

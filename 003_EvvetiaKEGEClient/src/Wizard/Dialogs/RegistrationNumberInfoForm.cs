@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Evvetia.KEGE.Client.Wizard.Dialogs
@@ -10,17 +9,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
     {
         public RegistrationNumberInfoForm()
         {
-            Text = "Расположение номера на бланке";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            TopMost = true;
-            ClientSize = new Size(640, 480);
-            Font = new Font("Tahoma", 10F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            Padding = new Padding(12);
-
+            DialogLayout.Frame(this, "Расположение номера на бланке", 640, 480, true, 10F);
             var lblInfo = new Label
             {
                 Text = "Номер бланка регистрации состоит из 13 цифр и напечатан под штрихкодом в верхней части бланка регистрации.",
@@ -33,18 +22,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 SizeMode = PictureBoxSizeMode.Zoom,
                 Dock = DockStyle.Fill
             };
-            var btnClose = new Button
-            {
-                Text = "Закрыть",
-                DialogResult = DialogResult.OK,
-                Dock = DockStyle.Bottom,
-                Height = 30
-            };
-            Controls.Add(picture);
-            Controls.Add(lblInfo);
-            Controls.Add(btnClose);
-            AcceptButton = btnClose;
-            CancelButton = btnClose;
+            DialogLayout.Closing(this, picture, lblInfo);
         }
     }
 }

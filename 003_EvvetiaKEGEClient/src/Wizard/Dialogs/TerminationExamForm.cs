@@ -15,62 +15,22 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         public TerminationExamForm()
         {
-            Text = "Завершение экзамена";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            TopMost = true;
-            ClientSize = new Size(460, 190);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-
-            var lblMessage = new Label
+            DialogLayout.Frame(this, "Завершение экзамена", 460, 190, true);
+            Controls.Add(new Label
             {
                 Text = "Завершить экзамен на станции? После завершения экзамена ввод номеров бланков регистрации будет недоступен.\n\nДля подтверждения введите пароль технического специалиста:",
                 Location = new Point(20, 15),
                 Size = new Size(420, 80)
-            };
-            _tbPassword = new TextBox
-            {
-                UseSystemPasswordChar = true,
-                Location = new Point(20, 100),
-                Size = new Size(420, 22)
-            };
-            var btnOk = new Button
-            {
-                Text = "Завершить экзамен",
-                Location = new Point(190, 145),
-                Size = new Size(140, 30)
-            };
-            btnOk.Click += (s, e) => Confirm();
-            var btnCancel = new Button
-            {
-                Text = "Отмена",
-                DialogResult = DialogResult.Cancel,
-                Location = new Point(340, 145),
-                Size = new Size(100, 30)
-            };
-            Controls.Add(lblMessage);
-            Controls.Add(_tbPassword);
-            Controls.Add(btnOk);
-            Controls.Add(btnCancel);
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            });
+            _tbPassword = DialogLayout.PasswordBox(this, 100, 420);
+            DialogLayout.OkCancel(this, "Завершить экзамен", 140, 340, 145).Click += (s, e) => Confirm();
         }
 
         private void Confirm()
         {
-            if (string.Equals(_tbPassword.Text, AutofacBuilder.Get<IConfigurator>().Application.Password))
+            if (DialogLayout.IsPassword(this, _tbPassword, AutofacBuilder.Get<IConfigurator>().Application.Password))
             {
                 DialogResult = DialogResult.OK;
-            }
-            else
-            {
-                MessageBox.Show(this, "Введен неверный пароль!", "Ввод пароля технического специалиста",
-                    MessageBoxButtons.OK, MessageBoxIcon.Error);
-                _tbPassword.SelectAll();
-                _tbPassword.Focus();
             }
         }
     }
