@@ -13,16 +13,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         public AdditionalLoadKimsError()
         {
-            Text = "Загрузка КИМ";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(760, 420);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            Padding = new Padding(12);
-
+            DialogLayout.Frame(this, "Загрузка КИМ", 760, 420, false);
             _lblHeader = new Label
             {
                 Dock = DockStyle.Top,
@@ -36,18 +27,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 WrapContents = false,
                 AutoScroll = true
             };
-            var btnClose = new Button
-            {
-                Text = "Закрыть",
-                DialogResult = DialogResult.OK,
-                Dock = DockStyle.Bottom,
-                Height = 30
-            };
-            Controls.Add(_pnlRows);
-            Controls.Add(_lblHeader);
-            Controls.Add(btnClose);
-            AcceptButton = btnClose;
-            CancelButton = btnClose;
+            DialogLayout.Closing(this, _pnlRows, _lblHeader);
         }
 
         /// <summary>

@@ -24,14 +24,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             _service = AutofacBuilder.Get<ICertificatePackageService>();
             _region = Core.Loggers.Events.GetAuditoriumInfo().AuditoriumInfo.RegionCode;
 
-            Text = "Пакет сертификатов РЦОИ";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(640, 380);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            DialogLayout.Frame(this, "Пакет сертификатов РЦОИ", 640, 380, false);
             Padding = new Padding(12);
 
             _lblState = new Label { Dock = DockStyle.Top, Height = 40 };

@@ -14,14 +14,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
     {
         public ExportConfirmationDlg(DateTime examDate, List<Answer> answers, bool hasOldPackagesOrBlanks)
         {
-            Text = "Экспорт пакета с ответами участников";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(700, 460);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            DialogLayout.Frame(this, "Экспорт пакета с ответами участников", 700, 460, false);
             Padding = new Padding(12);
 
             var lblHeader = new Label

@@ -13,15 +13,8 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         public MessageWindow(bool enable)
         {
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
+            DialogLayout.Frame(this, string.Empty, 460, 170, true);
             ControlBox = enable;
-            ShowInTaskbar = false;
-            TopMost = true;
-            ClientSize = new Size(460, 170);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
 
             _lblMessage = new Label
             {

@@ -26,14 +26,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             _item = item;
             _softwares = Core.Loggers.Events.GetSoftwares();
 
-            Text = "Регистрация стандартного ПО";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(480, 200);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            DialogLayout.Frame(this, "Регистрация стандартного ПО", 480, 200, false);
 
             _cbName = new ComboBox { Location = new Point(180, 20), Size = new Size(280, 22) };
             _cbName.Items.AddRange(_softwares.Select(s => s.Name).Cast<object>().ToArray());

@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Evvetia.KEGE.Client.Wizard.Dialogs
@@ -12,16 +11,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         public TechComputerInfo()
         {
-            Text = "Технические характеристики";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(560, 300);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            Padding = new Padding(12);
-
+            DialogLayout.Frame(this, "Технические характеристики", 560, 300, false);
             _table = new TableLayoutPanel
             {
                 Dock = DockStyle.Fill,
@@ -30,17 +20,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             };
             _table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 170F));
             _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            var btnClose = new Button
-            {
-                Text = "Закрыть",
-                DialogResult = DialogResult.OK,
-                Dock = DockStyle.Bottom,
-                Height = 30
-            };
-            Controls.Add(_table);
-            Controls.Add(btnClose);
-            AcceptButton = btnClose;
-            CancelButton = btnClose;
+            DialogLayout.Closing(this, _table);
         }
 
         /// <summary>

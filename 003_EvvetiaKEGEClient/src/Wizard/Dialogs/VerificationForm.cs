@@ -18,13 +18,8 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
 
         public VerificationForm()
         {
-            Text = "Проверка сохраненных ответов";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
+            DialogLayout.Frame(this, "Проверка сохраненных ответов", 440, 120, false);
             ControlBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            ShowInTaskbar = false;
-            ClientSize = new Size(440, 120);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
 
             _lblCount = new Label { Location = new Point(20, 15), Size = new Size(400, 20) };
             _lblCurrent = new Label { Location = new Point(20, 40), Size = new Size(400, 20) };
