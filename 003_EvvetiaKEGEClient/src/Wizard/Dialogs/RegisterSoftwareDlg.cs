@@ -41,25 +41,13 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             _cbLanguage.Items.AddRange(System.Enum.GetValues(typeof(ProgrammingLanguage)).Cast<object>().ToArray());
             _cbLanguage.SelectedItem = item.ProgrammingLanguage;
 
-            var btnOk = new Button { Text = "Сохранить", Location = new Point(250, 150), Size = new Size(100, 30) };
-            btnOk.Click += (s, e) => Save();
-            var btnCancel = new Button
-            {
-                Text = "Отмена",
-                DialogResult = DialogResult.Cancel,
-                Location = new Point(360, 150),
-                Size = new Size(100, 30)
-            };
             Controls.Add(new Label { Text = "Программное обеспечение:", Location = new Point(20, 23), AutoSize = true });
             Controls.Add(new Label { Text = "Версия:", Location = new Point(20, 58), AutoSize = true });
             Controls.Add(new Label { Text = "Язык программирования:", Location = new Point(20, 93), AutoSize = true });
             Controls.Add(_cbName);
             Controls.Add(_tbVersion);
             Controls.Add(_cbLanguage);
-            Controls.Add(btnOk);
-            Controls.Add(btnCancel);
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            DialogLayout.OkCancel(this, "Сохранить", 100, 360, 150).Click += (s, e) => Save();
         }
 
         private void Save()
