@@ -26,14 +26,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             _item = item;
             _softwares = Core.Loggers.Events.GetSoftwares();
 
-            Text = "Регистрация стандартного ПО";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(480, 200);
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+            DialogLayout.Frame(this, "Регистрация стандартного ПО", 480, 200, false);
 
             _cbName = new ComboBox { Location = new Point(180, 20), Size = new Size(280, 22) };
             _cbName.Items.AddRange(_softwares.Select(s => s.Name).Cast<object>().ToArray());
@@ -48,25 +41,13 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
             _cbLanguage.Items.AddRange(System.Enum.GetValues(typeof(ProgrammingLanguage)).Cast<object>().ToArray());
             _cbLanguage.SelectedItem = item.ProgrammingLanguage;
 
-            var btnOk = new Button { Text = "Сохранить", Location = new Point(250, 150), Size = new Size(100, 30) };
-            btnOk.Click += (s, e) => Save();
-            var btnCancel = new Button
-            {
-                Text = "Отмена",
-                DialogResult = DialogResult.Cancel,
-                Location = new Point(360, 150),
-                Size = new Size(100, 30)
-            };
             Controls.Add(new Label { Text = "Программное обеспечение:", Location = new Point(20, 23), AutoSize = true });
             Controls.Add(new Label { Text = "Версия:", Location = new Point(20, 58), AutoSize = true });
             Controls.Add(new Label { Text = "Язык программирования:", Location = new Point(20, 93), AutoSize = true });
             Controls.Add(_cbName);
             Controls.Add(_tbVersion);
             Controls.Add(_cbLanguage);
-            Controls.Add(btnOk);
-            Controls.Add(btnCancel);
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            DialogLayout.OkCancel(this, "Сохранить", 100, 360, 150).Click += (s, e) => Save();
         }
 
         private void Save()
