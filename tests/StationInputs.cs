@@ -98,7 +98,7 @@ namespace Evvetia.Tests
                 KeyExchanges = new[] { new KeyExchange { ComputerUniqueHash = hardwareHash, SubjectCode = subject, AuditoryCode = room, EncryptedKey = kimKey } },
                 AuditoiesInfo = new List<AuditoryPlanning> { new AuditoryPlanning { StationCode = station, AuditoryCode = room, SubjectCode = subject, ParticipantCount = 1 } }
             };
-            return Write(folder, $"key_{region:00}_{station:0000}_{examDate:yyyyMMdd}.key", new BSerializer().Serialize(key));
+            return Write(folder, $"key_{region:00}_{station:0000}_{examDate:yyyyMMdd}.dat", new BSerializer().Serialize(key));
         }
 
         /// <summary>A key-by-password file; kimKey is the key material KIMs are encrypted with for that room.</summary>
@@ -107,7 +107,7 @@ namespace Evvetia.Tests
             var content = Encoding.UTF8.GetBytes("KEY-PASSWORD-" + Guid.NewGuid().ToString("N"));
             kimKey = new SymmetricKeyContainerService().GetPasswordKey(content,
                 new DecodedPasswordArgument { ExamDate = examDate, RegionCode = region, StationCode = station, SubjectCode = subject });
-            return Write(folder, $"password_{region:00}_{station:0000}_{subject:00}.key", content);
+            return Write(folder, $"password_{region:00}_{station:0000}_{subject:00}.dat", content);
         }
 
         /// <summary>A region certificate package with one self-signed certificate, RSA or else ECDSA, valid up to notAfter.</summary>
