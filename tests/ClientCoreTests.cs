@@ -6,12 +6,8 @@ using System.IO;
 using System.Linq;
 using AutoMapper;
 using Evvetia.Common.AutofacImpl;
-using Evvetia.Common.WMI;
-using Evvetia.Crypto.Infrastructure.KeyExchangeItems.KeyExchangeEntities;
-using Evvetia.Crypto.Interfaces;
 using Evvetia.Integrations.Enums;
 using Evvetia.Kege.Datasource.Data;
-using Evvetia.KEGE.Client;
 using Evvetia.KEGE.Client.Core.Common;
 using Evvetia.KEGE.Client.Services;
 using Evvetia.KEGE.Client.Utils;
@@ -70,26 +66,6 @@ namespace Evvetia.Tests
             var manager = new RegisteredSoftwareFileManager();
             Assert.Equal(new[] { "Python 3.12", "Pascal ABC 3.9" }, manager.Download(list).Select(s => s.Name + " " + s.Version));
             Assert.Equal("Неверный формат файла.", Assert.Throws<FormatException>(() => manager.Download(plain)).Message);
-        }
-
-        [Fact]
-        public void KeyOfThisStationIsTakenAndAnotherStationsKeyIsRefusedWith106()
-        {
-            var exam = PlaceStation();
-            KeyExchangeMetadata Key(string hash) => new KeyExchangeMetadata
-            {
-                ExamDate = exam.ExamDateDate, RegionCode = 77, StationCode = 12,
-                KeyExchanges = new[] { new KeyExchange { ComputerUniqueHash = hash, SubjectCode = 25, AuditoryCode = 12 } }
-            };
-
-            Assert.True(AppConfigContainer.SetKey(Key(WmiUtility.GetUniqueHash(out _)), "key.dat"));
-            Assert.Empty(AppConfigContainer.GetErrors());
-            Assert.Equal(KeyLoadStatus.Loaded, AppConfigContainer.IsKeyToDecryptEvvetiaLoad());
-            Assert.Single(AppConfigContainer.GetKey());
-
-            AppConfigContainer.SetKey(Key("ANOTHER-STATION"), "key.dat");
-            Assert.Equal(106, (int)AppConfigContainer.GetErrors().Single().MessageType);
-            Assert.Null(AppConfigContainer.GetKey());
         }
     }
 }

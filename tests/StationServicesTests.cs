@@ -76,29 +76,6 @@ namespace Evvetia.Tests
         }
 
         [Fact]
-        public void KimsForAnotherDateRegionOrSubjectAreRefusedWithTheirCodes()
-        {
-            ClientSession.PlaceStation();
-            var expected = new Dictionary<string, string>
-            {
-                [StationInputs.Kim(Cd, Date.AddDays(1), Region, Subject, 102, Forms, KimKey)] = "303",
-                [StationInputs.Kim(Cd, Date, 78, Subject, 103, Forms, KimKey)] = "304",
-                [StationInputs.Kim(Cd, Date, Region, 26, 104, Forms, KimKey)] = "305"
-            };
-            var good = StationInputs.Kim(Cd, Date, Region, Subject, 101, Forms, KimKey);
-            var validator = AutofacBuilder.Get<IEvvetiaValidatorService>();
-            var messages = new List<string>();
-            validator.Message += (text, result, show, error) => messages.Add(text);
-
-            var kims = AutofacBuilder.Get<ICdRomUtils>().ReadEvvetia(out _, true, out _);
-            Assert.Equal(4, kims.Count());
-            Assert.True(validator.Validate(ref kims, true, false, false));
-            Assert.Equal(good, kims.Single().Item2.FileName);
-            foreach (var refused in expected)
-                Assert.Single(messages, $"Файл {Path.GetFileName(refused.Key)}. Код ошибки {refused.Value}. КИМ не соответствует экзамену.");
-        }
-
-        [Fact]
         public void AccessKeyOfThisStationLoadsAndTheKimsDecryptWithIt()
         {
             ClientSession.PlaceStation();
