@@ -34,8 +34,8 @@ namespace Evvetia.Tests
         {
             // A KIM is decrypted, for another candidate's form.
             AutofacBuilder.Get<IEvvetiaDataService>().Container.Add(new VoiceEvvetiaItem { RegistrationNumbers = new IVoiceEvvetiaRegistration[] { new VoiceEvvetiaRegistration { RegistrationNumber = "2000000000001" } } });
-            var presenter = AutofacBuilder.Get<RegistrationNumberPresenter>();
-            var view = presenter.CurrentView;
+            Control view = null;
+            Ui.Run(() => view = AutofacBuilder.Get<RegistrationNumberPresenter>().CurrentView);
 
             Ui.Shown(view, () =>
             {
@@ -69,7 +69,8 @@ namespace Evvetia.Tests
         {
             // What the steps ask before going on: a registered software list, the exam's activation code.
             Events.RegisterSoftware(new Evvetia.Kege.Datasource.Data.RegisteredSoftware { ExamInfoId = _exam.Key, Name = "Python", Version = "3.12" });
-            var view = (Control)Activator.CreateInstance(viewType);
+            Control view = null;
+            Ui.Run(() => view = (Control)Activator.CreateInstance(viewType));
             var raised = 0;
             viewInterface.GetEvent(eventName).AddEventHandler(view, (Action)(() => raised++));
 
