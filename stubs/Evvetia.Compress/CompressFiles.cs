@@ -27,7 +27,7 @@ namespace Evvetia.Compress
                         {
                             throw new Exceptions.BadPasswordException(e.Message, e);
                         }
-                        result.Add(new DecompressResult { FileName = entry.FileName, File = content.ToArray() });
+                        result.Add(new DecompressResult { File = content.ToArray() });
                     }
                 }
             }

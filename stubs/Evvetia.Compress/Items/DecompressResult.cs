@@ -4,8 +4,6 @@ namespace Evvetia.Compress.Items
 {
     public class DecompressResult
     {
-        public string FileName { get; set; }
-
         public byte[] File { get; set; }
     }
 }

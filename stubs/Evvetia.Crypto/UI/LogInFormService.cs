@@ -40,7 +40,7 @@ namespace Evvetia.Crypto.UI
 
                 var result = form.ShowDialog(Control.FromHandle(owner));
                 return result == DialogResult.OK
-                    ? new LogInFormResult { State = CheckTokenState.Success, Container = ContainerName }
+                    ? new LogInFormResult { State = CheckTokenState.Success }
                     : new LogInFormResult { State = CheckTokenState.UserCancel };
             }
         }

@@ -10,7 +10,6 @@ namespace Evvetia.Integrations.Events
         {
             Time = time;
             Answer = answer;
-            Variant = variant;
             QuestionNumber = questionNumber;
             MetadataQuestion = metadataQuestion;
         }
@@ -19,7 +18,6 @@ namespace Evvetia.Integrations.Events
         public int Time { get; }
         /// <summary>[column, row]; a short answer is [0,0].</summary>
         public string[,] Answer { get; }
-        public int Variant { get; }
         public int QuestionNumber { get; }
         public IMetadataQuestion MetadataQuestion { get; }
         public bool HasAnswer { get; set; }

@@ -8,11 +8,8 @@ namespace Evvetia.Print.PdfHelper
     {
         public CreateTable(int columns, float[] widths)
         {
-            Columns = columns;
             Widths = widths;
         }
-
-        public int Columns { get; }
 
         /// <summary>Relative column widths.</summary>
         public float[] Widths { get; }

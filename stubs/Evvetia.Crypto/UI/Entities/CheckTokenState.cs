@@ -5,7 +5,6 @@ namespace Evvetia.Crypto.UI.Entities
     public enum CheckTokenState
     {
         Success,
-        UserCancel,
-        Error
+        UserCancel
     }
 }

@@ -5,8 +5,5 @@ namespace Evvetia.Crypto.UI.Entities
     public class LogInFormResult
     {
         public CheckTokenState State { get; set; }
-
-        /// <summary>Name of the key container logged in to; null when the log-in did not succeed.</summary>
-        public string Container { get; set; }
     }
 }
