@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Evvetia.KEGE.Client.Wizard.MVP.Interfaces;
+using Evvetia.KEGE.Client.Wizard.MVP.Views;
 using Evvetia.PdfViewer;
 
 namespace Evvetia.KEGE.Client.Wizard.View
@@ -87,21 +88,11 @@ namespace Evvetia.KEGE.Client.Wizard.View
             pdfViewer.BackColor = Color.White;
             pdfViewer.Dock = DockStyle.Fill;
             pdfViewer.Name = "pdfViewer";
-            // 
-            // btnNext
-            // 
             btnNext.Anchor = AnchorStyles.Top;
-            btnNext.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnNext.Location = new Point(350, 10);
-            btnNext.Name = "btnNext";
-            btnNext.Size = new Size(200, 40);
-            btnNext.Text = "Продолжить";
-            btnNext.UseVisualStyleBackColor = true;
-            btnNext.Click += btnNext_Click;
+            ViewLayout.Place(pnlButtons, btnNext, "btnNext", 350, 10, 200, 40, 11F, "Продолжить").Click += btnNext_Click;
             // 
             // pnlButtons
             // 
-            pnlButtons.Controls.Add(btnNext);
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Name = "pnlButtons";
             pnlButtons.Size = new Size(900, 60);

@@ -123,32 +123,12 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
             // 
             answerTable.Dock = DockStyle.Fill;
             answerTable.Name = "answerTable";
-            // 
-            // btnPrev
-            // 
-            btnPrev.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnPrev.Location = new Point(20, 10);
-            btnPrev.Name = "btnPrev";
-            btnPrev.Size = new Size(340, 40);
-            btnPrev.Text = "Вернуться к выполнению заданий";
-            btnPrev.UseVisualStyleBackColor = true;
-            btnPrev.Click += btnPrev_Click;
-            // 
-            // btnFinish
-            // 
+            ViewLayout.Place(pnlButtons, btnPrev, "btnPrev", 20, 10, 340, 40, 11F, "Вернуться к выполнению заданий").Click += btnPrev_Click;
             btnFinish.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            btnFinish.Font = new Font("Tahoma", 11F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnFinish.Location = new Point(620, 10);
-            btnFinish.Name = "btnFinish";
-            btnFinish.Size = new Size(260, 40);
-            btnFinish.Text = "Завершить экзамен";
-            btnFinish.UseVisualStyleBackColor = true;
-            btnFinish.Click += btnFinish_Click;
+            ViewLayout.Place(pnlButtons, btnFinish, "btnFinish", 620, 10, 260, 40, 11F, "Завершить экзамен").Click += btnFinish_Click;
             // 
             // pnlButtons
             // 
-            pnlButtons.Controls.Add(btnPrev);
-            pnlButtons.Controls.Add(btnFinish);
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Name = "pnlButtons";
             pnlButtons.Size = new Size(900, 60);

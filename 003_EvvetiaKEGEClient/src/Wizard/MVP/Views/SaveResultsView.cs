@@ -120,32 +120,12 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Views
             gridResults.ReadOnly = true;
             gridResults.RowHeadersVisible = false;
             gridResults.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            // 
-            // btnSave
-            // 
-            btnSave.Font = new Font("Tahoma", 10F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnSave.Location = new Point(0, 12);
-            btnSave.Name = "btnSave";
-            btnSave.Size = new Size(320, 36);
-            btnSave.Text = "Сохранить ответы на флеш-накопитель";
-            btnSave.UseVisualStyleBackColor = true;
-            btnSave.Click += btnSave_Click;
-            // 
-            // btnExport
-            // 
+            ViewLayout.Place(pnlButtons, btnSave, "btnSave", 0, 12, 320, 36, 10F, "Сохранить ответы на флеш-накопитель").Click += btnSave_Click;
             btnExport.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            btnExport.Font = new Font("Tahoma", 10F, FontStyle.Regular, GraphicsUnit.Point, 204);
-            btnExport.Location = new Point(580, 12);
-            btnExport.Name = "btnExport";
-            btnExport.Size = new Size(320, 36);
-            btnExport.Text = "Перейти к экспорту";
-            btnExport.UseVisualStyleBackColor = true;
-            btnExport.Click += btnExport_Click;
+            ViewLayout.Place(pnlButtons, btnExport, "btnExport", 580, 12, 320, 36, 10F, "Перейти к экспорту").Click += btnExport_Click;
             // 
             // pnlButtons
             // 
-            pnlButtons.Controls.Add(btnSave);
-            pnlButtons.Controls.Add(btnExport);
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Name = "pnlButtons";
             pnlButtons.Size = new Size(900, 60);
