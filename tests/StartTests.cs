@@ -15,11 +15,15 @@ namespace Evvetia.Tests
         [Fact]
         public void NextFromKeyUploadSkipsTheSideStepsAndBackGoesOneStep()
         {
-            var steps = WizardStepsBuilder.Instance;
-            steps.GetControl(typeof(KeyUploadPresenter));
+            // The steps and their views are made on the UI thread, as in the program.
+            Ui.Run(() =>
+            {
+                var steps = WizardStepsBuilder.Instance;
+                steps.GetControl(typeof(KeyUploadPresenter));
 
-            Assert.IsType<CheckTokenPresenter>(steps.GetNextStepControl());
-            Assert.IsType<DemoEvvetiaShowPresenter>(steps.GetPreviousStepControl());
+                Assert.IsType<CheckTokenPresenter>(steps.GetNextStepControl());
+                Assert.IsType<DemoEvvetiaShowPresenter>(steps.GetPreviousStepControl());
+            });
         }
 
         [Fact]
@@ -28,7 +32,7 @@ namespace Evvetia.Tests
             var exam = ClientSession.PlaceStation();
             Events.SaveCurrentWizardStep(typeof(KeyUploadPresenter).FullName);
 
-            Assert.IsType<KeyUploadPresenter>(WizardForm.StartupStep());
+            Ui.Run(() => Assert.IsType<KeyUploadPresenter>(WizardForm.StartupStep()));
             Assert.Equal(exam.Key, Events.GetAuditoriumInfo().Key);
         }
     }

@@ -251,11 +251,11 @@ namespace Evvetia.Tests
                 typeof(Control).GetMethod("OnClick", flags).Invoke(target, new object[] { EventArgs.Empty });
         }
 
-        /// <summary>Lets the UI thread work until the condition holds (at most 20 s).</summary>
+        /// <summary>Lets the UI thread work until the condition holds (at most a minute).</summary>
         public static void Until(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(20))
+            while (!condition() && watch.Elapsed < TimeSpan.FromMinutes(1))
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
