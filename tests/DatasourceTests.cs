@@ -92,7 +92,8 @@ namespace Evvetia.Tests
             using (var datasource = Open(NewVersion()))
             {
                 var service = new CertificatePackageService(datasource, Logger);
-                service.SaveCertificatePackage(file, 77);
+                // On the UI thread, as in the program: the wizard's steps show the change.
+                Ui.Run(() => service.SaveCertificatePackage(file, 77));
 
                 Assert.Equal(new byte[] { 1, 2, 3 }, service.GetCertPackage(77).Certificates.Single().Data);
                 Assert.Null(service.GetCertPackage(50));

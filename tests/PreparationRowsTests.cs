@@ -149,7 +149,8 @@ namespace Evvetia.Tests
             exam.SystemDateSuccess = exam.TestEvvetiaShow = exam.SoftwareRegisterd = true;
             Events.SaveAuditoriumInfo(exam);
             Events.RegisterSoftware(new RegisteredSoftware { ExamInfoId = exam.Key, Name = "Python", Version = "3.12" });
-            AutofacBuilder.Get<ICertificatePackageService>().SaveCertificatePackage(StationInputs.CertificatePackage(Folder("rcoi"), 77, DateTime.Now.AddYears(1)), 77);
+            // On the UI thread, as in the program: the wizard's steps show the change.
+            Ui.Run(() => AutofacBuilder.Get<ICertificatePackageService>().SaveCertificatePackage(StationInputs.CertificatePackage(Folder("rcoi"), 77, DateTime.Now.AddYears(1)), 77));
             if (Directory.Exists(cd))
                 Directory.Delete(cd, true);
             StationInputs.Kim(cd, ClientSession.ExamDate, 77, 25, 101, new[] { StationInputs.RegistrationNumber("401932807047") }, Guid.NewGuid().ToByteArray());

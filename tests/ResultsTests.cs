@@ -118,7 +118,8 @@ namespace Evvetia.Tests
         private static void LoadCertificatePackage(DateTime notAfter, bool rsa = true)
         {
             var file = StationInputs.CertificatePackage(Path.Combine(ClientSession.Home, Guid.NewGuid().ToString("N")), Region, notAfter, rsa);
-            AutofacBuilder.Get<ICertificatePackageService>().SaveCertificatePackage(file, Region);
+            // On the UI thread, as in the program: the wizard's steps show the change.
+            Ui.Run(() => AutofacBuilder.Get<ICertificatePackageService>().SaveCertificatePackage(file, Region));
         }
 
         [Fact]

@@ -145,7 +145,8 @@ namespace Evvetia.Tests
             var service = AutofacBuilder.Get<ICertificatePackageService>();
             var file = StationInputs.CertificatePackage(Folder(), Region, DateTime.Now.AddYears(1));
 
-            service.SaveCertificatePackage(file, Region);
+            // On the UI thread, as in the program: the wizard's steps show the change.
+            Ui.Run(() => service.SaveCertificatePackage(file, Region));
             var package = service.GetCertPackage(Region);
             Assert.Equal(Path.GetFileName(file), package.FileName);
             var certificate = new X509Certificate2(package.Certificates.Single().Data);
@@ -153,7 +154,7 @@ namespace Evvetia.Tests
             Assert.Equal(AutofacBuilder.Get<ICryptoService>().GetCertificate().GetKeyAlgorithm(), certificate.GetKeyAlgorithm());
             Assert.True(certificate.NotAfter > DateTime.Now);
 
-            service.SaveCertificatePackage(StationInputs.CertificatePackage(Folder(), 78, DateTime.Now.AddYears(1)), Region);
+            Ui.Run(() => service.SaveCertificatePackage(StationInputs.CertificatePackage(Folder(), 78, DateTime.Now.AddYears(1)), Region));
             Assert.Null(service.GetCertPackage(Region));
         }
 

@@ -213,6 +213,12 @@ namespace Evvetia.Tests
                 return;
             }
             const BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+            // The file's folder is opened first, as a user would. Mono's dialog refuses any file while it stands at
+            // its fallback, the Desktop folder, which these homes lack; it falls back there when the folder it
+            // showed last, an earlier test's or run's, is gone.
+            var view = typeof(FileDialog).GetField("mwfFileView", field).GetValue(dialog);
+            view.GetType().GetMethod("ChangeDirectory", field | BindingFlags.Public, null, new[] { typeof(object), typeof(string), typeof(string) }, null)
+                .Invoke(view, new object[] { null, System.IO.Path.GetDirectoryName(path), null });
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(dialog)).Text = path;
             ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(dialog)).PerformClick();
         }
