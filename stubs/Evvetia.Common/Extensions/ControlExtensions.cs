@@ -10,8 +10,9 @@ namespace Evvetia.Common.Extensions
         /// <summary>Runs the action on the control's UI thread and waits for it.</summary>
         public static void DoInvoke(this Control control, Action action)
         {
-            if (control.InvokeRequired)
-                control.Invoke(action);
+            var target = UiControl(control);
+            if (target != null && target.InvokeRequired)
+                target.Invoke(action);
             else
                 action();
         }
@@ -19,7 +20,20 @@ namespace Evvetia.Common.Extensions
         /// <summary>Runs the function on the control's UI thread and returns its result.</summary>
         public static T DoInvokeReturn<T>(this Control control, Func<T> func)
         {
-            return control.InvokeRequired ? (T)control.Invoke(func) : func();
+            var target = UiControl(control);
+            return target != null && target.InvokeRequired ? (T)target.Invoke(func) : func();
+        }
+
+        /// <summary>
+        /// The control, or while it has no window yet (a step not shown so far), the first open form: Mono knows a
+        /// control's thread only from its window, and text and layout set on another thread break its drawing.
+        /// </summary>
+        private static Control UiControl(Control control)
+        {
+            if (control.IsHandleCreated)
+                return control;
+            var forms = Application.OpenForms;
+            return forms.Count > 0 ? forms[0] : null;
         }
     }
 }
