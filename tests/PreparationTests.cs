@@ -70,7 +70,8 @@ namespace Evvetia.Tests
                     return false;
                 take(result.Text);
                 Ui.Press(form, "cmdOK");
-                return true;
+                // Mono ignores a press while the window is not yet enabled; it is made again on the next tick.
+                return form.DialogResult != DialogResult.None;
             };
         }
 
