@@ -41,22 +41,26 @@ namespace Evvetia.Tests
             _exam.WorkingDir = Path.Combine(ClientSession.Home, "work");
             Events.SaveAuditoriumInfo(_exam);
             Events.ClearEvvetiaInfo();
-            // As in a new run of the program: no candidate's record at hand (and below: no variant on
-            // the exam screen, whose clock stands still).
-            typeof(Events).GetField("_currentEvvetia", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             var cd = Path.Combine(ClientSession.Home, "cd");
             if (Directory.Exists(cd))
                 Directory.Delete(cd, true);
             StationInputs.Kim(cd, ClientSession.ExamDate, 77, 25, 101, new[] { Form }, KimKey);
             var key = StationInputs.KeyFile(Path.Combine(ClientSession.Home, "keys"), WmiUtility.GetUniqueHash(out _), ClientSession.ExamDate, 77, 12, 12, 25, KimKey);
             AppConfigContainer.SetKey(new BSerializer().Deserialize<KeyExchangeMetadata>(File.ReadAllBytes(key)), key);
-            Ui.Run(() =>
-            {
-                typeof(ExaminationControl).GetProperty(nameof(ExaminationControl.VariantInitialized)).SetValue(Exam, false);
-                Clock.Stop();
-                Events.SaveCurrentWizardStep(typeof(KEGE.Client.Wizard.MVP.Presenters.CheckTokenPresenter).FullName);
-                Ui.Main.ShowStep(WizardForm.StartupStep());
-            });
+            Events.SaveCurrentWizardStep(typeof(KEGE.Client.Wizard.MVP.Presenters.CheckTokenPresenter).FullName);
+            Ui.Run(Restart);
+        }
+
+        /// <summary>
+        /// As in a new run of the program: no candidate's record at hand, no variant on the exam screen (whose
+        /// clock stands still), the main window at the stored step.
+        /// </summary>
+        private static void Restart()
+        {
+            typeof(Events).GetField("_currentEvvetia", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(ExaminationControl).GetProperty(nameof(ExaminationControl.VariantInitialized)).SetValue(Exam, false);
+            Clock.Stop();
+            Ui.Main.ShowStep(WizardForm.StartupStep());
         }
 
         private static IVoiceDatasourceService Store => AutofacBuilder.Get<IVoiceDatasourceService>();
@@ -162,6 +166,33 @@ namespace Evvetia.Tests
         }
 
         [Fact]
+        public void CandidateBackFromTheEarlyFinishScreenResumesTheExamAfterARestart()
+        {
+            Ui.Run(() =>
+            {
+                StartExam();
+                var begun = Record.DateTimeBeginExam;
+                Ui.Click(Exam, "button_PretermExit", true);
+                Ui.Press(View("EarlyFinish"), "btnPrev");
+                Assert.Equal(EvvetiaInfoStatusEnum.ExamFinished, Record.Status);
+                var next = (Button)Exam.Controls.Find("buttonToRight", true).Single().Controls[0];
+                next.PerformClick();
+                Exam.Controls.Find("textBox_Answer", true).Single().Text = "42";
+                Ui.Click(Exam, "button_SaveAnswer");
+                Restart();
+                GoToExam();
+                Assert.Equal("ActivationExam", Current);
+                View("ActivationExam").Controls.Find("tbCode", true).Single().Text = Code;
+                Ui.Press(View("ActivationExam"), "btnStart");
+
+                Assert.Equal("Examination", Current);
+                Assert.Equal(begun, Record.DateTimeBeginExam);
+                next.PerformClick();
+                Assert.Equal("42", Exam.Controls.Find("textBox_Answer", true).Single().Text);
+            });
+        }
+
+        [Fact]
         public void FormNumberFindsItsVariantAndRegistersTheCandidate()
         {
             Ui.Run(() =>
@@ -260,10 +291,21 @@ namespace Evvetia.Tests
             Ui.Run(() =>
             {
                 StartExam();
+                var next = (Button)Exam.Controls.Find("buttonToRight", true).Single().Controls[0];
+                next.PerformClick();
+                next.PerformClick();
+                // Task 2's table: row 1 holds 5 and 6, row 2 holds 7 (the grid's indexer takes the column first).
+                var table = (DataGridView)Exam.Controls.Find("dataGrid_MatrixAnswer", true).Single();
+                table[0, 0].Value = "5";
+                table[1, 0].Value = "6";
+                table[0, 1].Value = "7";
+                Ui.Press(Exam, "button_SaveMatrixAnswer");
                 Ui.Click(Exam, "button_PretermExit", true);
                 var view = View("EarlyFinish");
                 Assert.Equal("Оставшееся время: 3:55", view.Controls.Find("lblRemainingTime", true).Single().Text);
-                Assert.Equal(2, view.Controls.Find("answerTable", true).Single().Controls.OfType<DataGridView>().Single().Rows.Count);
+                var answers = view.Controls.Find("answerTable", true).Single().Controls.OfType<DataGridView>().Single();
+                Assert.Equal(2, answers.Rows.Count);
+                Assert.Equal("5 6; 7", answers["Answer", 1].Value);
                 Ui.Press(view, "btnPrev");
                 Assert.Equal("Examination", Current);
                 Ui.Click(Exam, "button_PretermExit", true);

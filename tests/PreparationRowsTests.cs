@@ -108,6 +108,33 @@ namespace Evvetia.Tests
             Assert.True(Events.GetAuditoriumInfo().SoftwareRegisterd);
         }
 
+        [Fact]
+        public void SoftwareIsAddedFromTheCatalogAndTheVersionItRequiresIsAsked()
+        {
+            var exam = Prepare();
+            var tries = 0;
+
+            Ui.InProgram(main =>
+            {
+                Ui.Press((Control)Current.WizardControl, "btnRegApps");
+                var regApps = Assert.IsType<RegAppsPresenter>(Current);
+                var shown = Ui.Answering(DialogResult.OK, () => Ui.Press(regApps.CurrentView, "btnAdd"), window: dialog =>
+                {
+                    var name = dialog.Controls.OfType<ComboBox>().First();
+                    Assert.Contains("LibreOffice Calc", name.Items.Cast<string>());
+                    name.Text = "Python (IDLE)";
+                    // Saved first without the version this entry requires, then with it.
+                    dialog.Controls.OfType<TextBox>().Single().Text = tries++ == 0 ? "" : "3.12";
+                    Ui.Press(dialog, "Сохранить");
+                    return !dialog.Visible;
+                });
+                Assert.Equal(new[] { "Укажите версию программного обеспечения" }, shown);
+                var row = Find<DataGridView>(regApps, "gridSoftware").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new object[] { "Python (IDLE)", "3.12" }, new[] { row.Cells[0].Value, row.Cells[1].Value });
+            });
+            Assert.Equal("Python (IDLE)", Events.GetRegisteredSoftware(exam.Key).Single().Name);
+        }
+
         /// <summary>
         /// Fills each passport as the technician does, the station fit or not as verdict tells, and saves
         /// it to the one drive offered; the other boxes get OK.

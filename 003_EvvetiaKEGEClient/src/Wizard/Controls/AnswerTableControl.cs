@@ -7,7 +7,7 @@ namespace Evvetia.KEGE.Client.Wizard.Controls
 {
     /// <summary>
     /// Таблица ответов участника: номер задания и ответ. A table answer is shown row by row,
-    /// rows separated by "; " and cells by spaces.
+    /// rows separated by "; " and cells by spaces; the exam control stores it as [column, row].
     /// </summary>
     public class AnswerTableControl : UserControl
     {
@@ -49,10 +49,10 @@ namespace Evvetia.KEGE.Client.Wizard.Controls
                 return string.Empty;
             }
             var rows = new List<string>();
-            for (var row = 0; row < answer.GetLength(0); row++)
+            for (var row = 0; row < answer.GetLength(1); row++)
             {
-                var cells = Enumerable.Range(0, answer.GetLength(1))
-                    .Select(column => answer[row, column])
+                var cells = Enumerable.Range(0, answer.GetLength(0))
+                    .Select(column => answer[column, row])
                     .Where(cell => !string.IsNullOrEmpty(cell));
                 var text = string.Join(" ", cells);
                 if (text.Length > 0)

@@ -37,8 +37,9 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
         {
             EvvetiaInfo evvetia = Events.GetCurrentEvvetiaInfo();
             // The status is changed, logged and saved only once. Repeated starts leave the record
-            // and the log unchanged.
-            if (evvetia.Status != EvvetiaInfoStatusEnum.ExamStarted)
+            // and the log unchanged, and so does resuming from the early-finish screen's status: the
+            // exam's start time stays.
+            if (evvetia.Status != EvvetiaInfoStatusEnum.ExamStarted && evvetia.Status != EvvetiaInfoStatusEnum.ExamFinished)
             {
                 Logger.Debug($"Изменен статус КИМ № {evvetia.EvvetiaNumber} БР № {evvetia.RegistrationNumber} новый статус '{EvvetiaInfoStatusEnum.ExamStarted.GetDescription()}'({EvvetiaInfoStatusEnum.ExamStarted}) старый статус '{evvetia.Status.GetDescription()}'({evvetia.Status}) ");
                 evvetia.Status = EvvetiaInfoStatusEnum.ExamStarted;

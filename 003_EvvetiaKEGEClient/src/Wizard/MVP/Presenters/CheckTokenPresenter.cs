@@ -148,10 +148,10 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             CurrentView.DoInvoke(() =>
             {
                 // Only an exam record for the current auditorium's exam date counts, and only in
-                // one of the three states that have a resumable next step.
+                // one of the four states that have a resumable next step.
                 var evvetiaInfo = AutofacBuilder.Get<IVoiceDatasourceService>().Get<EvvetiaInfo>(x =>
                            (x.Status == EvvetiaInfoStatusEnum.Start || x.Status == EvvetiaInfoStatusEnum.ExamStartProtocolReady ||
-                                   x.Status == EvvetiaInfoStatusEnum.AgreeAnswers) &&
+                                   x.Status == EvvetiaInfoStatusEnum.AgreeAnswers || x.Status == EvvetiaInfoStatusEnum.ExamFinished) &&
                                    x.ExamInfo.ExamDateDate == Events.GetAuditoriumInfo().ExamDateDate);
                 IVoiceEvvetiaRegistration evvetiaRegistration = null;
                 // The variant must also be present among the decrypted materials; without it the
@@ -166,9 +166,10 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
                 else
                 {
                     Events.SaveEvvetiaInfo(evvetiaInfo);
-                    // Start goes to activation, ExamStartProtocolReady goes to agreeing the
-                    // answers, and AgreeAnswers goes to the answers protocol.
-                    if (evvetiaInfo.Status == EvvetiaInfoStatusEnum.Start)
+                    // Start and ExamFinished (the early-finish screen, from which the candidate may
+                    // go back to the tasks) go to activation, ExamStartProtocolReady goes to agreeing
+                    // the answers, and AgreeAnswers goes to the answers protocol.
+                    if (evvetiaInfo.Status == EvvetiaInfoStatusEnum.Start || evvetiaInfo.Status == EvvetiaInfoStatusEnum.ExamFinished)
                     {
                         ToStep(typeof(ActivationExamPresenter));
                     } 
