@@ -952,7 +952,8 @@ namespace Evvetia.KEGE.Client.Wizard.View
         /// </summary>
         private void redButton1_Click_1(object sender, EventArgs e)
         {
-            var passport = new PassportStation { StartPosition = FormStartPosition.CenterScreen };
+            // Disposed at the end, as the software dialog (see RegAppsPresenter) is.
+            using var passport = new PassportStation { StartPosition = FormStartPosition.CenterScreen };
             if (passport.ShowDialog(this) == DialogResult.OK)
             {
                 lbPassportText.Text = passport.AnswerState.GetDescription(", ");

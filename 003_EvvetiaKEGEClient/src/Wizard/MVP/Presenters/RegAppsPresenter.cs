@@ -96,7 +96,9 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
         /// </summary>
         private void View_RegisterSoftware(RegisteredSoftware item)
         {
-            var frm = new RegisterSoftwareDlg(item);
+            // Disposed at the end: under Mono a dialog left to the finalizer is laid out on the
+            // finalizer thread, once the message box it owned is collected, and the program dies.
+            using var frm = new RegisterSoftwareDlg(item);
             // The list is reloaded only when the dialog returns OK; on cancel the view is left
             // unchanged.
             if (frm.ShowDialog(CurrentView) != DialogResult.OK)
