@@ -126,7 +126,7 @@ namespace Evvetia.Tests
                     // Saved first without the version this entry requires, then with it.
                     dialog.Controls.OfType<TextBox>().Single().Text = tries++ == 0 ? "" : "3.12";
                     Ui.Press(dialog, "Сохранить");
-                    return !dialog.Visible;
+                    return tries == 2;
                 });
                 Assert.Equal(new[] { "Укажите версию программного обеспечения" }, shown);
                 var row = Find<DataGridView>(regApps, "gridSoftware").Rows.Cast<DataGridViewRow>().Single();
