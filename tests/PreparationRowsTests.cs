@@ -194,6 +194,24 @@ namespace Evvetia.Tests
                 var passport = Find<Button>(Current, "cmdPassport");
                 Ui.Until(() => passport.Enabled);
 
+                // «Технические требования» shows this computer's characteristics; the passport is then cancelled.
+                var characteristics = new List<string>();
+                Ui.Answering(DialogResult.OK, () => passport.PerformClick(), window: f =>
+                {
+                    if (f is TechComputerInfo)
+                        characteristics.AddRange(Ui.Texts(f));
+                    else
+                    {
+                        Ui.Click(f, "linkLabel1");
+                        Ui.Until(() => characteristics.Count > 0);
+                    }
+                    f.DialogResult = f is TechComputerInfo ? DialogResult.OK : DialogResult.Cancel;
+                    return true;
+                });
+                Assert.Equal(10, characteristics.Count);
+                Assert.DoesNotContain(characteristics, string.IsNullOrWhiteSpace);
+                Assert.Matches(@"^Свободно: \d+ MB$", characteristics.Last());
+
                 // The station found unfit ("Нет"): the row is not done and Next is refused.
                 Ui.Answering(FillPassport("rbNo"), () => passport.PerformClick());
                 Assert.Equal("Не выполнено", Find<Label>(Current, "lb_Passport").Text);

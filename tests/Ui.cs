@@ -249,12 +249,13 @@ namespace Evvetia.Tests
         public static void Click(Control target, bool mouse = false)
         {
             var flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            if (target is LinkLabel link)
-                typeof(LinkLabel).GetMethod("OnLinkClicked", flags).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
-            else if (mouse)
+            if (mouse)
                 typeof(Control).GetMethod("OnMouseClick", flags).Invoke(target, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
             else
                 typeof(Control).GetMethod("OnClick", flags).Invoke(target, new object[] { EventArgs.Empty });
+            // A mouse click on a link raises Click, then LinkClicked.
+            if (target is LinkLabel link)
+                typeof(LinkLabel).GetMethod("OnLinkClicked", flags).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
         /// <summary>Lets the UI thread work until the condition holds (at most a minute).</summary>

@@ -9,13 +9,14 @@ namespace Evvetia.Common.Helper
     {
         /// <summary>
         /// Reads the disc the system runs from. The size is divided by the divider twice, so 1024 gives
-        /// megabytes.
+        /// megabytes, with no unit: the caller adds it.
         /// </summary>
         public static SystemDiscInfo Calculate(long divider)
         {
-            var root = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
-            var drive = new DriveInfo(string.IsNullOrEmpty(root) ? "/" : root);
-            return new SystemDiscInfo { FreeSpace = $"{drive.AvailableFreeSpace / divider / divider} МБ" };
+            // Under Mono on Linux the system folder is empty, and Path.GetPathRoot refuses an empty path.
+            var system = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            var drive = new DriveInfo(system.Length == 0 ? "/" : Path.GetPathRoot(system));
+            return new SystemDiscInfo { FreeSpace = $"{drive.AvailableFreeSpace / divider / divider}" };
         }
     }
 
