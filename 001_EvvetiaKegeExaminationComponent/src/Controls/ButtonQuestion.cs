@@ -86,7 +86,7 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
         }
 
         /// <summary>
-        /// Selected is set here but never cleared by ToUnselected. While it stays true, changes to
+        /// Selected is set here and cleared by ToUnselected. While it stays true, changes to
         /// HasAnswer do not repaint.
         /// </summary>
         public void ToSelected()
@@ -102,6 +102,7 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
         public void ToUnselected()
         {
             ForeColor = Color.FromArgb(34, 53, 91);
+            Selected = false;
             if (HasAnswer)
             {
                 BackgroundImage = Resources.kege_examination_number_done;
