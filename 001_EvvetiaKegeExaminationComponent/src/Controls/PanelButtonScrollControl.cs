@@ -39,7 +39,7 @@ namespace Evvetia.Kege.ExaminationComponent.Controls
             // Handlers run in subscription order, so selection changes before OnShowInfoPage
             // fires.
             infoQuestion.Click += (s, e) => PanelButtonScrollControl_Click(s);
-            infoQuestion.Click += (s, e) => OnShowInfoPage?.Invoke();
+            infoQuestion.Click += (s, e) => { if (IsInstruction) OnShowInfoPage?.Invoke(); };
             PdfPageNumberSelected = INSTRUCTION_PAGE;
             _bs[PdfPageNumberSelected] = infoQuestion;
 
