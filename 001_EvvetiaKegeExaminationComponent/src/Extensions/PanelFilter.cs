@@ -69,9 +69,9 @@ namespace Evvetia.Kege.ExaminationComponent.Extensions
                 }
                 // StopPontMin is a screen X; the edge never follows the cursor to or past it.
                 if (cur.X <= StopPontMin) return false;
-                var dif = _location.X - cur.X;
+                var dif = _panel.Parent.PointToScreen(_panel.Location).X - cur.X;
 
-                // A negative dif means the cursor moved right, so the panel shrinks. Returning
+                // A negative dif means the cursor is right of the edge, so the panel shrinks. Returning
                 // true swallows the move and keeps the width at or above MinWidth.
                 if (MinWidth > _panel.Size.Width + dif && dif < 0)
                 {
