@@ -41,6 +41,7 @@ namespace Evvetia.Kege.Datasource
                 // region argument, so a file for another region is stored under that file's own
                 // code.
                 var certificates = CertificateManager.Parse(fileName, region, out var codecode, out var datetime);
+                DeleteCertificatePackage(codecode);
                 string md5;
                 // The MD5 is taken over the whole file as it is on disk, reopened after parsing.
                 using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
