@@ -35,6 +35,7 @@ namespace Evvetia.Kege.Datasource
                 // The version string becomes the database file name inside RecordPath, so each
                 // version gets its own file.
                 _dbFile = InitializeDbFile(version);
+                _instanceDbFile = _dbFile;
 
                 var configuration = Db4oEmbedded.NewConfiguration();
                 configuration.Common.Add(new TransparentActivationSupport());
@@ -332,6 +333,11 @@ namespace Evvetia.Kege.Datasource
         public void SaveSingle<T>(T item) where T : DatasourceEnity
         {
             var oldItems = this.GetAll<T>();
+            if (oldItems == null)
+            {
+                return;
+            }
+
             if (oldItems.Any())
             {
                 foreach (var oldItem in oldItems)
@@ -432,8 +438,11 @@ namespace Evvetia.Kege.Datasource
                 // After an error the container is closed and reopened on the same file without any
                 // configuration, and the caller gets default(T).
                 _logger.Error(e, true);
-                db.Dispose();
-                this.db = Db4oEmbedded.OpenFile(_dbFile);
+                if (!_disposed)
+                {
+                    db.Dispose();
+                    this.db = Db4oEmbedded.OpenFile(_instanceDbFile);
+                }
             }
 
             return default(T);
@@ -441,8 +450,13 @@ namespace Evvetia.Kege.Datasource
 
         private IObjectContainer db = null;
 
+        private string _instanceDbFile = string.Empty;
+
+        private bool _disposed;
+
         public void Dispose()
         {
+            _disposed = true;
             this.db?.Dispose();
         }
     }
