@@ -75,9 +75,8 @@ namespace Evvetia.Kege.Datasource
                 }
 
                 var newExams = exams.Except(examsInfo, new ExamScheduleEqualityComparer()).ToList();
-                // Max throws on an empty list, which happens when the exam table is empty but
-                // another table is not.
-                int maxId = examsInfo.Max(x => x.ExamGlobalId);
+                // An empty exam table, possible when another table is not empty, starts the ids at 1.
+                int maxId = examsInfo.Any() ? examsInfo.Max(x => x.ExamGlobalId) : 0;
                 // Renumbers new exams after the highest stored id; with stored ids up to 7, two
                 // new exams get 8 and 9.
                 newExams.ForEach(x => x.ExamGlobalId = ++maxId);
