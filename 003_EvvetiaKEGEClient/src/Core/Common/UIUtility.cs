@@ -168,11 +168,11 @@ namespace Evvetia.KEGE.Client.Core.Common
                 }
             }
             string messageMetadata = string.Format("\nДата экзамена: {0:dd.MM.yyyy}\nКод региона: {1}\nКод ППЭ: {2}{3}\nДата и время формирования ключа: {4:dd.MM.yyyy HH:mm:ss}",
-                                                       keyExchangeMetadata.ExamDate,
+                                                       keyExchangeMetadata?.ExamDate,
                                                        region,
-                                                       keyExchangeMetadata.StationCode,
+                                                       keyExchangeMetadata?.StationCode,
                                                        auditorium,
-                                                       keyExchangeMetadata.FileCreateDate);
+                                                       keyExchangeMetadata?.FileCreateDate);
             return messageMetadata;
         }
     }
