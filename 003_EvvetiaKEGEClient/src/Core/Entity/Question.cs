@@ -33,8 +33,8 @@ namespace Evvetia.KEGE.Client.Core.Entity
         /// <param name="answer">Ответ.</param>
         public Question(int number, string label, string pdfPageNumber, AnswerType answerType, string answer)
         {
-            // Number is set from label, not from the number argument.
-            Number = label;
+            // Number is set from the number argument.
+            Number = number.ToString();
             Label = label;
             PDFPageNumber = pdfPageNumber;
             // Only PRIMARY_FIELD maps to "table"; every other answer type is written as "field".
