@@ -452,10 +452,9 @@ namespace Evvetia.KEGE.Client.Core.Loggers
             get { return GetCdRom(); }
             set
             {
-                // Old drive selections are removed in the background while the new one is saved
-                // straight away, so the removal may run after the save; both carry the same
-                // action.
-                EnvironmentService.AsyncRun(() => Database.Remove<LoggerLournal>(x => x.Action == ActionEnum.ege));
+                // Old drive selections are removed before the new one is saved; both carry the
+                // same action.
+                Database.Remove<LoggerLournal>(x => x.Action == ActionEnum.ege);
                 SaveCdRom(value);
             }
         }
