@@ -161,7 +161,7 @@ namespace Evvetia.KEGE.Client.Core.Loggers
                 // errors yields two rows.
                 foreach(string error in e.Errors)
                 { 
-                    _result.Add( new KeyValuePair<Tuple<Answer, string, string, string>, bool>( new Tuple<Answer, string, string, string>(e.Answer, error, "Невозможно произвести проверку целостности записанных файлов. Повторите, пожалуйста, экспорт с данной станции КЕГЭ", e.Answer.FullFileName), true) );
+                    _result.Add( new KeyValuePair<Tuple<Answer, string, string, string>, bool>( new Tuple<Answer, string, string, string>(e.Answer, error, "Невозможно произвести проверку целостности записанных файлов. Повторите, пожалуйста, экспорт с данной станции КЕГЭ", e.Answer?.FullFileName), true) );
                 }
             }
             else
