@@ -35,9 +35,9 @@ namespace Evvetia.KEGE.Client.Core.Protokol
         {
             _driveFolder = folder;
             _name = new DirectoryInfo(_driveFolder).Name;            
-            // Opened without reading; Save fills and writes it, while Compare reads the file
-            // through Load.
-            _source = new XmlFormatFile(FilePath, false);
+            // Read only when the file already exists; Save fills and writes it, while Compare
+            // reads the file through Load.
+            _source = new XmlFormatFile(FilePath, File.Exists(FilePath));
         }
 
         public void Execute(IVerification verification)
