@@ -30,7 +30,7 @@ namespace Evvetia.KEGE.Client.Services
         }
 
         /// <summary>
-        /// The action is invoked with no arguments supplied, and the resulting failure is
+        /// The action is invoked with a new instance of T, and any failure is
         /// swallowed.
         /// </summary>
         public static void Invoke<T>(Action<T> action) where T : new()
@@ -38,7 +38,7 @@ namespace Evvetia.KEGE.Client.Services
             try
             {
                 if (OwnerForm != null && OwnerForm.IsHandleCreated)
-                    OwnerForm.Invoke(action);
+                    OwnerForm.Invoke(action, new T());
             }
             catch
             {
