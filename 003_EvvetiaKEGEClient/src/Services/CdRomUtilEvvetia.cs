@@ -121,7 +121,10 @@ namespace Evvetia.KEGE.Client.Services
                                        VoiceEvvetiaItem evvetia = AutofacBuilder.Get<IEvvetiaCreator>().ReadEvvetia(decompressResult.File);
                                        if (evvetia != null)
                                        {
-                                           result.Add(new Tuple<string, EvvetiaHeader, Guid>(fileInfo.Name, evvetia, Guid.Empty));
+                                           lock (result)
+                                           {
+                                               result.Add(new Tuple<string, EvvetiaHeader, Guid>(fileInfo.Name, evvetia, Guid.Empty));
+                                           }
                                        }
                                    }
                                }
@@ -138,14 +141,17 @@ namespace Evvetia.KEGE.Client.Services
                }, cTs.Token,
                TaskCreationOptions.LongRunning,
                TaskScheduler.Default);
-            // On timeout the task keeps running and may still add to the list being returned,
-            // since the list is shared with it.
+            // On timeout the task keeps running and may still add to its list, so a copy taken
+            // under the lock is returned.
             if (t.Wait(TimeSpan.FromSeconds(60)) == false)
             {
                 cTs.Cancel();
             }
             noCd = innerNoCd;
-            return result;
+            lock (result)
+            {
+                return result.ToList();
+            }
         }
 
         /// <summary>
