@@ -82,13 +82,14 @@ namespace Evvetia.KEGE.Client.Services
             {
                 // invalidFiles is overwritten per drive, so only the last drive's list reaches the
                 // caller.
-                EvvetiaOnDisk.AddRange(GetVoiceEvvetia(out invalidFiles, drive, ref noCd));
-                if (EvvetiaOnDisk.Any())
+                var found = GetVoiceEvvetia(out invalidFiles, drive, ref noCd).ToList();
+                EvvetiaOnDisk.AddRange(found);
+                if (found.Any())
                 {
                     _datasource.SaveJournal(
                         LoggerLournalExtensions.Set(ActionEnum.Info, drive.ToDriveName()));
-                    // With packages on several drives the last drive scanned becomes CurrentCd,
-                    // since EvvetiaOnDisk accumulates and stays non-empty.
+                    // With packages on several drives the last drive that yielded packages
+                    // becomes CurrentCd.
                     _configurator.CdRom.CurrentCd = drive.ToDriveName();
                 }
             }
