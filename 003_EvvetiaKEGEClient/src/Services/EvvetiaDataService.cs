@@ -200,28 +200,35 @@ namespace Evvetia.KEGE.Client.Services
         }
 
         /// <summary>
-        /// Package variant: the data is already in memory and no try/catch wraps it, so an
-        /// exception ends the task without signalling and the caller waits the full 30 seconds.
+        /// Package variant: the data is already in memory; any exception becomes a 301 error
+        /// through EvvetiaDecrypted(null).
         /// </summary>
         private void DecryptProcess(string evvetiaIndex, byte[] data)
         {
-            var cipherEvvetia = _cryptoEvvetiaCreator.ReadCryptoEvvetia(data);
-            var decryptedKey = GetKey();
-            byte[] evvetia = null;
-            int? sysIdentity = null;
-
-            switch (AppConfigContainer.IsKeyToDecryptEvvetiaLoad())
+            try
             {
-                case KeyLoadStatus.KeyExchangeLoad:
-                    sysIdentity = _serializer.Deserialize<Crypto.Infrastructure.KeyExchangeItems.KeyExchangeEntities.KeyExchange>(decryptedKey).ToCspKey(_cryptoService.GetCertificate()).SystemIdentity;
-                    break;
-                case KeyLoadStatus.PasswordLoaded:
-                    _cryptoService.SetPassword(decryptedKey);
-                    break;
-            }
+                var cipherEvvetia = _cryptoEvvetiaCreator.ReadCryptoEvvetia(data);
+                var decryptedKey = GetKey();
+                byte[] evvetia = null;
+                int? sysIdentity = null;
 
-            evvetia = _cryptoService.Decrypt(cipherEvvetia.EncryptedEvvetia, cipherEvvetia.OriginalHash, sysIdentity);
-            EvvetiaDecrypted(evvetia, evvetiaIndex);
+                switch (AppConfigContainer.IsKeyToDecryptEvvetiaLoad())
+                {
+                    case KeyLoadStatus.KeyExchangeLoad:
+                        sysIdentity = _serializer.Deserialize<Crypto.Infrastructure.KeyExchangeItems.KeyExchangeEntities.KeyExchange>(decryptedKey).ToCspKey(_cryptoService.GetCertificate()).SystemIdentity;
+                        break;
+                    case KeyLoadStatus.PasswordLoaded:
+                        _cryptoService.SetPassword(decryptedKey);
+                        break;
+                }
+
+                evvetia = _cryptoService.Decrypt(cipherEvvetia.EncryptedEvvetia, cipherEvvetia.OriginalHash, sysIdentity);
+                EvvetiaDecrypted(evvetia, evvetiaIndex);
+            }
+            catch
+            {
+                EvvetiaDecrypted(null, evvetiaIndex);
+            }
         }
 
         /// <summary>
