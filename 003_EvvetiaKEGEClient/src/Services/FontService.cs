@@ -44,6 +44,8 @@ namespace Evvetia.KEGE.Client.Services
                     // registration failed.
                     result |= success > 0;
                 }
+                else
+                    AddFontResource(Path.Combine(fontPath.FullName, "segoeuil"));
 
                 // Проверяем существование второго шрифта
                 if (!File.Exists(Path.Combine(fontPath.FullName, "Segoe_UI")))
@@ -54,6 +56,8 @@ namespace Evvetia.KEGE.Client.Services
                     int success = AddFontResource(Path.Combine(fontPath.FullName, "Segoe_UI"));
                     result |= success > 0;
                 }
+                else
+                    AddFontResource(Path.Combine(fontPath.FullName, "Segoe_UI"));
             }
             catch (Exception ex)
             {
