@@ -133,10 +133,10 @@ namespace Evvetia.KEGE.Client.Services.Reports
             package.AddCell(new PdfPCell(new Phrase("Распределено участников", _cellHeaderFont)).SetDefaultStyle());
             package.AddCell(new PdfPCell(new Phrase("Сохранено работ участников", _cellHeaderFont)).SetDefaultStyle());
             // Sets the rowspan of the subject-code cell, so it must match the number of data rows
-            // added below. The loop adds one row per package, not one per auditory. A package
-            // holding several or zero KEGE auditories makes this count differ from the row count
-            // and shifts later cells.
-            var packageInfoCount = packages.SelectMany(x => x.Item2.Auditorium).OfType<KegeAuditoryPackage>().ToList().Count;
+            // added below. The loop adds one row per package, not one per auditory. Counting
+            // packages keeps this equal to the row count even when a package holds several or
+            // zero KEGE auditories.
+            var packageInfoCount = packages.Count();
             
             package.AddCell(new PdfPCell(new Phrase($"{packages.FirstOrDefault().Item2.SubjectCode}", _regularFont))
             {
@@ -157,13 +157,13 @@ namespace Evvetia.KEGE.Client.Services.Reports
                         NoWrap = true
                     }.SetCenterCenterStyle());
 
-                package.AddCell(new PdfPCell(new Phrase($"{pack.Item2.Auditorium.OfType<KegeAuditoryPackage>().FirstOrDefault().ParticipantCount}", _regularFont))
+                package.AddCell(new PdfPCell(new Phrase($"{pack.Item2.Auditorium.OfType<KegeAuditoryPackage>().FirstOrDefault()?.ParticipantCount}", _regularFont))
                 {
                     Rowspan = 1,
                     NoWrap = true
                 }.SetCenterCenterStyle());
 
-                package.AddCell(new PdfPCell(new Phrase($"{pack.Item2.Auditorium.OfType<KegeAuditoryPackage>().FirstOrDefault().AnswerPackages.Count}", _regularFont))
+                package.AddCell(new PdfPCell(new Phrase($"{pack.Item2.Auditorium.OfType<KegeAuditoryPackage>().FirstOrDefault()?.AnswerPackages.Count}", _regularFont))
                 {
                     Rowspan = 1,
                     NoWrap = true
@@ -224,8 +224,8 @@ namespace Evvetia.KEGE.Client.Services.Reports
             // Keeps the protocol heading with its three lines together on one page.
             header.KeepTogether = true;
             header.AddCell(new Phrase("Протокол индивидуальных записей ответов участников экзамена", _boldFont));
-            header.AddCell(new Phrase("Дата экзамена: " + package.FirstOrDefault().ExamDate, _regularFont));
-            header.AddCell(new Phrase($"Предмет: {package.FirstOrDefault().SubjectCode} - {package.FirstOrDefault().SubjectName}", _regularFont));
+            header.AddCell(new Phrase("Дата экзамена: " + package.FirstOrDefault()?.ExamDate, _regularFont));
+            header.AddCell(new Phrase($"Предмет: {package.FirstOrDefault()?.SubjectCode} - {package.FirstOrDefault()?.SubjectName}", _regularFont));
             doc.Add(header);
 
             // Non-KEGE auditories get no table in the protocol.
