@@ -117,6 +117,10 @@ namespace Evvetia.KEGE.Client.Services
                 // result as cancelled for ProcessCompleted.
                 Thread.ResetAbort();
             }
+            finally
+            {
+                _thread = null;
+            }
         }
 
         #region Public Methods
