@@ -49,7 +49,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                 return InitCdRom(cdRom);
             }).ContinueWith(t =>
             {
-                if (t.Result == SuccessState.None)
+                if (t.Result == SuccessState.None || t.Result == SuccessState.Error)
                     AppManager.Invoke(() =>
                     {
                         // _error was written by InitCdRom before it returned, so it already holds
@@ -58,7 +58,7 @@ namespace Evvetia.KEGE.Client.Wizard.Dialogs
                         lbError.Visible = true;
                         FunllProgressRed();
 
-                        this.Success = SuccessState.None;
+                        this.Success = t.Result;
                     });
 
                 if (t.Result == SuccessState.Success)
