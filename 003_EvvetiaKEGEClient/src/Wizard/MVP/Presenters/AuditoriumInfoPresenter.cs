@@ -69,7 +69,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
 
             // Each handler returns early when the value is unchanged. Without this, rebinding the
             // view would save, log and reset the confirmation flags again.
-            if (examInfo.SubjectCode.SubjectCode == subjectCode) return;
+            if (examInfo.SubjectCode?.SubjectCode == subjectCode) return;
 
             // SingleOrDefault gives null for an unknown code and throws if two bound subjects
             // share one.
@@ -374,7 +374,8 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             View.SetIsReserve(auditorium.IsReserve);
 
             View.SetWave(info.WaveCode);
-            View.SetSubject(info.SubjectCode.SubjectCode);
+            if (info.SubjectCode != null)
+                View.SetSubject(info.SubjectCode.SubjectCode);
             View.SetExam(info.ExamGlobalId);
 
             View.SetStepCompleted(View.ValidateForm());
@@ -452,6 +453,7 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             // is set for site, computer number, reserve flag and activation code changes, but not
             // for region or room.
             var auditorium = info.AuditoriumInfo ?? new AuditoriumInfo();
+            info.AuditoriumInfo = auditorium;
 
             var regionCode = View.GetRegionCode();
             if (auditorium.RegionCode != regionCode)
