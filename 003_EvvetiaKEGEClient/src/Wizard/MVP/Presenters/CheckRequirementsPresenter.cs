@@ -274,6 +274,14 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
                     // dialog below.
                     _allFilesCount = 0;
 
+                    if (task.IsFaulted)
+                    {
+                        _logger.Error(task.Exception, true);
+                        isComlete = true;
+                        waiting.DoInvoke(() => waiting.Close());
+                        return;
+                    }
+
                     var evvetiaPackageDirs = task.Result.Select(x =>
                     {
                         var evvetiaFileInfo = new FileInfo(x.Item2.FileName);
