@@ -116,6 +116,11 @@ namespace Evvetia.KEGE.Client.Wizard.MVP.Presenters
             }
             else
             {
+                if (evvetia.Status == EvvetiaInfoStatusEnum.IsDone)
+                {
+                    EvvetiaStatus(evvetia);
+                    return false;
+                }
                 evvetia.EvvetiaNumber = info.EvvetiaNumber;
                 evvetia.RegistrationNumber = info.RegistrationNumber;
                 evvetia.VariantCode = AutofacBuilder.Get<IEvvetiaDataService>().Container.SelectedVariant.VariantCode;
