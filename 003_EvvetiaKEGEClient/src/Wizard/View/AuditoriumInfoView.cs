@@ -354,19 +354,19 @@ namespace Evvetia.KEGE.Client.Wizard.View
 
             var exams = GetSubjectCode() != -1
                 ? Exams.ToList()
-                : Exams.Where(c => c.ExamGlobalId == -1).ToList();
+                : Exams.Where(c => c.ExamGlobalId == 0).ToList();
 
             
             var selectedWave = Convert.ToInt32(cbb_Wave.SelectedValue);
             if(selectedWave != -1)
             {
-                exams = exams.Where(c => c.ExamGlobalId == -1 || c.WaveCode == selectedWave).ToList();
+                exams = exams.Where(c => c.ExamGlobalId == 0 || c.WaveCode == selectedWave).ToList();
             }
 
             var selectedSubject = Convert.ToInt32(cbb_Subject.SelectedValue);
             if(selectedSubject != -1)
             {
-                exams = exams.Where(c => c.ExamGlobalId == -1 || c.SubjectCode == selectedSubject).ToList();
+                exams = exams.Where(c => c.ExamGlobalId == 0 || c.SubjectCode == selectedSubject).ToList();
             }
 
             cbb_ExamDate.DataSource = exams;
