@@ -38,7 +38,7 @@ namespace Evvetia.KEGE.Client.Wizard.View.Plugin
                 var types = GetTypesFromAssembly("PluginOVZ.dll");
                 foreach (var type in types)
                 {
-                    if (!type.IsInterface || !type.IsAbstract)
+                    if (!type.IsInterface && !type.IsAbstract)
                     {
                         if (type.GetInterface(typeof(IBehavior).FullName) != null)
                         {
