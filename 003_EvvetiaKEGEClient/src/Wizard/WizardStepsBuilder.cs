@@ -63,7 +63,7 @@ namespace Evvetia.KEGE.Client.Wizard
             // Skips every completed step, starting again from the first step.
             while (CurrentStep.IsStepCompleted)
             {
-                if (CurrentStep.WizardType == WizardType.TechSpec &&
+                if (CurrentStep.WizardType == WizardType.TechSpec ||
                     CurrentStep.WizardType == WizardType.Organizator)
                 {
                     var nextOrgStep = WizardSteps.Find(CurrentStep).Next;
@@ -72,7 +72,9 @@ namespace Evvetia.KEGE.Client.Wizard
                 }
                 else
                 {
-                    CurrentStep = WizardSteps.Find(CurrentStep).Next.Value;
+                    var nextStep = WizardSteps.Find(CurrentStep).Next;
+                    if (nextStep == null) break;
+                    CurrentStep = nextStep.Value;
                 }
 
             }
