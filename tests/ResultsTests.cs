@@ -75,8 +75,9 @@ namespace Evvetia.Tests
             {
                 var form = StationInputs.RegistrationNumber($"4019328{room:000}{i:00}");
                 Events.SaveEvvetiaInfo(new EvvetiaInfo { ExamGlobalId = exam.ExamGlobalId, EvvetiaNumber = $"0101{room:0000}{i:00}", RegistrationNumber = form, VariantCode = 101, Status = EvvetiaInfoStatusEnum.End, AgreeResult = DateTime.Now });
-                store.Save(new AnswersDump(form, 60, 1, new[,] { { answers[i] } }, AnswerType.Simple, "1", 2, exam.ExamGlobalId));
-                store.Save(new AnswersDump(form, 90, 2, new[,] { { "1", "2", "3" }, { "4", "5", "6" } }, AnswerType.Matrix, "2", 3, exam.ExamGlobalId));
+                // Without labels, as the exam screen keeps them for the tasks of StationInputs.Kim.
+                store.Save(new AnswersDump(form, 60, 1, new[,] { { answers[i] } }, AnswerType.Simple, null, 2, exam.ExamGlobalId));
+                store.Save(new AnswersDump(form, 90, 2, new[,] { { "1", "2", "3" }, { "4", "5", "6" } }, AnswerType.Matrix, null, 3, exam.ExamGlobalId));
             }
             return exam;
         }
@@ -151,8 +152,8 @@ namespace Evvetia.Tests
                 WorkstationExam result;
                 using (var stream = File.OpenRead(file))
                     result = XSerializer.Deserialize<WorkstationExam>(stream.Decrypt());
-                var answers = store.GetAll<AnswersDump>(a => a.BrNumber == candidate.RegistrationNumber).OrderBy(a => a.QuestionNumber).Select(a => a.AnswerAsString);
-                Assert.Equal(answers, result.Question.Select(q => q.Answer));
+                var answers = store.GetAll<AnswersDump>(a => a.BrNumber == candidate.RegistrationNumber).OrderBy(a => a.QuestionNumber).Select(a => (a.QuestionNumber.ToString(), a.AnswerAsString));
+                Assert.Equal(answers, result.Question.Select(q => (q.Number, q.Answer)));
             }
         }
 
