@@ -118,12 +118,12 @@ namespace Evvetia.KEGE.Client.Services.Reports
         {
             // Layout spacing derives from this one value: width 80 percent, 10 points before the
             // table and 15 points after it (10 * 3 / 2 in integer arithmetic).
-            const int number = 10;
+            const int spacing = 10;
             var package = new PdfPTable(5)
             {
-                WidthPercentage = number * 8,
-                SpacingBefore = number,
-                SpacingAfter = number * 3 / 2,
+                WidthPercentage = spacing * 8,
+                SpacingBefore = spacing,
+                SpacingAfter = spacing * 3 / 2,
             };
             package.SetWidths(new[] { 10, 50, 15, 15, 15 });
 
@@ -238,9 +238,9 @@ namespace Evvetia.KEGE.Client.Services.Reports
 
         private PdfPTable AuditoryInfo(KegeAuditoryPackage auditory)
         {
-            const int number = 10;
+            const int spacing = 10;
 
-            PdfPTable content = new PdfPTable(6) { WidthPercentage = 100, SpacingBefore = number };
+            PdfPTable content = new PdfPTable(6) { WidthPercentage = 100, SpacingBefore = spacing };
             content.DefaultCell.PaddingBottom = 2;
             content.SetWidths(new[] { 5, 15, 35, 15, 15, 15 });
             // The room caption and the column headings form the two header rows, so both repeat
