@@ -33,10 +33,10 @@ namespace Evvetia.Kege.Datasource
             // The ids from this counter are handed out while the query is enumerated, not when it
             // is declared.
             int id = 1;
-            // Requires SubjectType to equal the combined flags exactly, not just contain one of
-            // them. ExamDate.Value throws for an exam with no date.
+            // Leaves out the exams of subjects that carry either flag. ExamDate.Value throws for an
+            // exam with no date.
             var exams = scheduleManager.GetExams().Join(scheduleManager.GetSubjects(), e => e.SubjectCode, s => s.SubjectCode, (e, s) => new { e, s })
-                .Where(e => e.s.SubjectType == FILTER)
+                .Where(e => (e.s.SubjectType & FILTER) == 0)
                 .Select(e => new Exam(e.e.WaveCode, e.e.SubjectCode, id++, e.e.ExamDate.Value, e.e.AlternativeExamDate));
 
             var regionsInfo = _datasource.GetAll<Region>().OrderBy(x => x.RegionCode).ToList();

@@ -3,7 +3,7 @@
 // Data/schedule.xml next to the program. Layout:
 //   <Schedule>
 //     <Region RegionCode="77" RegionName="Москва" />
-//     <Subject SubjectCode="25" SubjectName="..." SubjectType="Olymp, Gve" />
+//     <Subject SubjectCode="25" SubjectName="..." SubjectType="None" />
 //     <Wave WaveCode="1" WaveName="..." />
 //     <Exam WaveCode="1" SubjectCode="25" ExamDate="2027-06-19" AlternativeExamDate="2027-06-20" />
 //   </Schedule>

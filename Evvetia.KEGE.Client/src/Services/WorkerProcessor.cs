@@ -127,13 +127,13 @@ namespace Evvetia.KEGE.Client.Services
         #region Process
 
         /// <summary>
-        /// RunWorkerAsync throws if the worker is already busy. An Action&lt;T&gt; is not an
-        /// Action, so DoWork's cast yields null and nothing runs.
+        /// RunWorkerAsync throws if the worker is already busy. The step is wrapped in an Action
+        /// with its argument, as DoWork runs only an Action.
         /// </summary>
-        public void RunProcess<T>(Action<T> step)
+        public void RunProcess<T>(Action<T> step, T state = default(T))
         {
             OnStart();
-            _worker.RunWorkerAsync(step);
+            _worker.RunWorkerAsync(new Action(() => step(state)));
         }
 
         public void RunProcess(Action step)

@@ -20,11 +20,11 @@ namespace Evvetia.KEGE.Client.Core.FactoryThread
         /// <summary>Метод для запуска потока.</summary>
         /// <typeparam name="T">Ссылочный тип дял действия.</typeparam>
         /// <param name="action">Действие для выполнения в потоке.</param>
-        public static Thread ThreadRun<T>(System.Action<T> action) where T : class
+        /// <param name="state">Аргумент действия.</param>
+        public static Thread ThreadRun<T>(System.Action<T> action, T state = null) where T : class
         {
-            // The thread is started without an argument, so the action always receives null.
             Thread thread = new Thread(ThreadConvert.Convert<T>(action)) { IsBackground = true };
-            thread.Start();
+            thread.Start(state);
             return thread;
         }
 
